@@ -29,7 +29,7 @@ namespace TunnDoc
             }
             else
             {
-                if (FindGeometry(geometry.TunnelID) != null)
+                if (FindGeometry(geometry.ProjectID + "-" + geometry.TunnelID).TunnelID == geometry.TunnelID)
                 {
                     return geometry.TunnelID + " exists";
                 }

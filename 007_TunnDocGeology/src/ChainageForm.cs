@@ -3,7 +3,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TunnDocGeologyDraw;
 
 namespace TunnDocGeology
 {
@@ -338,7 +337,7 @@ namespace TunnDocGeology
 		/// </summary>
 		private void StoreData()
 		{
-			TunnDoc.FileIO fileIO = new TunnDoc.FileIO();
+			TunnDocGeology.FileIO fileIO = new TunnDocGeology.FileIO();
 			fileIO.UserWriteProject(projectForm.currentProject, projectForm.workdir);
 		}
 	}

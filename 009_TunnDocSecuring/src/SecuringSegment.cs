@@ -277,9 +277,9 @@ namespace TunnDocSecuring
 				mChainTo = geometry.zoomData.endChainage;
 			}
 
-			// dir is inherited from the base segment. It is negated for descending views, then
+			// _StrikeDirection is inherited from the base segment. It is negated for descending views, then
 			// reset on the next assignment below, so only the strike range decides the final sign.
-			direction = dir;
+			direction = _StrikeDirection;
 			double temp;
 
 			if(scrollChainage.isDescending)
@@ -287,7 +287,7 @@ namespace TunnDocSecuring
 				temp = mChainFrom;
 				mChainFrom = mChainTo;
 				mChainTo = temp;
-				direction = -dir;
+				direction = -_StrikeDirection;
 			}
 
 			IntegerPoint int1 = currentTunnel.Drawing.fromChainageToPixel(spTest.X, spTest.Y, mDistRight, mDistLeft, mChainFrom, mChainTo, scrollChainage.isDescending);
@@ -315,7 +315,7 @@ namespace TunnDocSecuring
 			Ny = System.Convert.ToInt32(y - 10 * System.Math.Sin(dir1));
 			g.DrawLine(pencil, x, y, Nx, Ny);
 
-			direction = dir;
+			direction = _StrikeDirection;
 
 			// For strikes in (180, 360] the dip tick is flipped to the other side of the strike
 			// line.
