@@ -19,7 +19,7 @@ namespace TunnDoc_Manager
 	public class FileIO: TunnDocSecuring.FileIO
 	{
 		private int globalRockColorDefaultAnt;
-		Kryptering.Filkryptering kod = new Kryptering.Filkryptering();
+		koding.Kryptering.Filkryptering kod = new koding.Kryptering.Filkryptering();
 		Encoding enc = Encoding.GetEncoding(1252);
 		private string passord = "LICENSE_FILE_PASSWORD";
         private string licensePath = "";
@@ -168,7 +168,7 @@ namespace TunnDoc_Manager
         }
         private void ReadGeometry(Project project, string filename)
         {
-            ManagerTunnelGeometryListForTunnels geometryListTunnels = new ManagerTunnelGeometryListForTunnels();
+            TunnelGeometryListForTunnels geometryListTunnels = new TunnelGeometryListForTunnels();
             if (File.Exists(filename))
             {
                 string projId="";

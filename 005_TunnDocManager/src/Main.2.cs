@@ -73,7 +73,7 @@ namespace TunnDoc_Manager
 			}
 			return nyAdresse;
 		}
-		private ManagerTunnelGeometryListForTunnels tunnelGeometryListTunnels = new ManagerTunnelGeometryListForTunnels();
+		private TunnelGeometryListForTunnels tunnelGeometryListTunnels = new TunnelGeometryListForTunnels();
 
 		private TunnDocGeology.DrawingFunctions drawTunnel = new TunnDocGeology.DrawingFunctions();
 
@@ -132,7 +132,7 @@ namespace TunnDoc_Manager
 			appPath = System.Windows.Forms.Application.ExecutablePath;
 			// Strips the executable name to leave its folder. Project-independent files such as
 			// bolt.txt are found there.
-			appPath = appPath.Remove(appPath.LastIndexOf("\\"));
+			appPath = appPath.Remove(appPath.LastIndexOf(Path.DirectorySeparatorChar));
 
 			// Forcing definer to true means the global lists are rebuilt and rewritten on every
 			// start. They are then read back by ReadGlobalLists at the end of this constructor.
@@ -240,7 +240,7 @@ namespace TunnDoc_Manager
 			// The new project has an empty id. That marks it as never saved, so SaveProject and
 			// the tunnels tab route to SaveProjectAs.
 			project = new TunnDoc.Project("", "", "", mappingMethod, fileIO.FileVersion);
-			tunnelGeometryListTunnels = new ManagerTunnelGeometryListForTunnels();
+			tunnelGeometryListTunnels = new TunnelGeometryListForTunnels();
 
 			TabProjectManagementEnabled(true);
 			PrepareDefinitionOfNewTunnel();
@@ -799,7 +799,7 @@ namespace TunnDoc_Manager
 				projectPath = FilePath2DirectoryPath(path);
 				FileIO tmpIO = new FileIO();
 				project = tmpIO.ReadProject(projectPath);
-				tunnelGeometryListTunnels = new ManagerTunnelGeometryListForTunnels();
+				tunnelGeometryListTunnels = new TunnelGeometryListForTunnels();
 				// Each tunnel's geometry is added to the shared manager. SaveProject writes from
 				// that manager.
 				for (TunnDoc.Tunnel currentTunnel = project.tunnelList.firstTunnel; currentTunnel != null; currentTunnel = currentTunnel.nextTunnel)

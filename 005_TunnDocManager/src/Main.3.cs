@@ -137,7 +137,7 @@ namespace TunnDoc_Manager
             {
                 // Check that we have multi.td
                 seperator = path.LastIndexOf("\\");
-                if (seperator == 0)
+                if (seperator < 0)
                     seperator = path.LastIndexOf("/");
             }
 
@@ -148,30 +148,43 @@ namespace TunnDoc_Manager
         {
             int seperator = 0;
             seperator = path.LastIndexOf("\\");
-            if (seperator == 0)
+            if (seperator < 0)
                 seperator = path.LastIndexOf("/");
 
 
             return path.Substring(seperator + 1);
         }
 
+        /// <summary>
+        /// The chainage cell of the first row shown in the geometry grid. Mono's DataGridView
+        /// leaves FirstDisplayedCell unset; the first displayed row index it keeps.
+        /// </summary>
+        private DataGridViewCell FirstDisplayedChainageCell
+        {
+            get
+            {
+                int row = dgwGeometry.FirstDisplayedScrollingRowIndex;
+                return row < 0 ? null : dgwGeometry[0, row];
+            }
+        }
+
         private void FindCurrentScrollChainage()
         {
             TunnelGeometry tunnelGeometry;
 
-            if (dgwGeometry.FirstDisplayedCell == null)
+            if (FirstDisplayedChainageCell == null)
                 return;
 
             if (currentTunnel == null)
                 return;
 
-            currentScrollChainage.FromChainage = Convert.ToDouble(dgwGeometry.FirstDisplayedCell.Value);  // may not be the correct since table order may not be the same as inthe list
+            currentScrollChainage.FromChainage = Convert.ToDouble(FirstDisplayedChainageCell.Value);  // may not be the correct since table order may not be the same as inthe list
             tunnelGeometry = currentTunnel.tunnelGeometryList.FindGeometry(currentScrollChainage.FromChainage);
             int NoShow = 4;
 
             if (dgwGeometry.SortOrder == SortOrder.Descending)                  // the tablen is descending order
             {
-                currentScrollChainage.ToChainage = Convert.ToDouble(dgwGeometry.FirstDisplayedCell.Value);
+                currentScrollChainage.ToChainage = Convert.ToDouble(FirstDisplayedChainageCell.Value);
                 tunnelGeometry = currentTunnel.tunnelGeometryList.First;
                 NoShow = 0;
 

@@ -638,10 +638,10 @@ namespace TunnDoc_Manager
 				if ((scHelper.Name.Length>0)&&(scHelper.Action.Length>0)&&
                     (scHelper.Qmin!=-999)&&(scHelper.Qmax!=-999))
 				{
-					// HatchNo is the index the new class gets in the list, for example the fourth
-					// class gets 3; drawPanelSecuringClasses_Paint looks the hatch up by this
-					// number.
-					scHelper.HatchNo = projectSecuringClasses.Count;
+					// HatchNo is the position the new class gets in the list, counted from 1 as
+					// the hatch ids are, for example the fourth class gets 4;
+					// drawPanelSecuringClasses_Paint looks the hatch up by this number.
+					scHelper.HatchNo = projectSecuringClasses.Count + 1;
 					projectSecuringClasses.Add(scHelper);
 					// A fresh helper is made after adding, so later edits do not change the class
 					// that was just stored.

@@ -2,24 +2,6 @@ namespace TunnDoc_Manager
 {
     partial class Main
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region Windows Form Designer generated code
 
         /// <summary>
@@ -1897,6 +1879,7 @@ namespace TunnDoc_Manager
             this.txtToChainage.Size = new System.Drawing.Size(64, 20);
             this.txtToChainage.TabIndex = 25;
             this.txtToChainage.TextChanged += new System.EventHandler(this.txtToChainage_TextChanged);
+            this.txtToChainage.Enter += new System.EventHandler(this.txtToChainage_Enter);
             // 
             // txtFromChainage
             // 
@@ -1905,6 +1888,7 @@ namespace TunnDoc_Manager
             this.txtFromChainage.Size = new System.Drawing.Size(64, 20);
             this.txtFromChainage.TabIndex = 24;
             this.txtFromChainage.TextChanged += new System.EventHandler(this.txtFromChainage_TextChanged);
+            this.txtFromChainage.Enter += new System.EventHandler(this.txtFromChainage_Enter);
             // 
             // lblRockManagementNotImplemented
             // 

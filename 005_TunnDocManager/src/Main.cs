@@ -5,11 +5,9 @@ namespace TunnDoc_Manager
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.Runtime.Remoting;
-    using DiskSerienummer;
     using TunnDoc;
     using TunnDocExport;
     using TunnDocSecuringMethods;
-    using kryptering;
     using TunnDocSecuring;
 
     public partial class Main : System.Windows.Forms.Form

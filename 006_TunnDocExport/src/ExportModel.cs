@@ -51,7 +51,7 @@ namespace TunnDocExport
 			// Reading First.ChainageNo here needs a non-empty geometry list. A tunnel without
 			// geometry fails with a null reference at this point, before the null check in
 			// DrawTunnelGeometry is ever reached.
-			long tempFrom = tunnel.tunnelGeometryList.First.ChainageNo;
+			double tempFrom = tunnel.tunnelGeometryList.First.ChainageNo;
 
 			// In single-layer mode, joints, fault zones and rock-mass strike markers all go on
 			// TD-GEOLOGY. Otherwise each kind gets its own layer, named with the TD- prefix.
@@ -145,10 +145,10 @@ namespace TunnDocExport
 			}
 			layer1 = this.DrawTunnelGeometry(tunnel, geologyInfo.FromChainage, geologyInfo.ToChainage, txt, geologyInfo.HorizontalDistanceToDrawing, offset, layer1, model);
 
-            // insert2 is set up, but it is never added to the model.
-            DxfInsert insert2 = new DxfInsert();
-            insert2.Layer = layer1;
-            insert2.Block = block;
+            // insert4 is set up, but it is never added to the model.
+            DxfInsert insert4 = new DxfInsert();
+            insert4.Layer = layer1;
+            insert4.Block = block;
 
             // The trial watermark goes on the comments layer name, in a new layer object, and is
             // added as an insert.
@@ -962,9 +962,9 @@ namespace TunnDocExport
 			{
                 if (chainageTemp.FromChainage >= start && chainageTemp.ToChainage <= end)
 				{
-					xStart = ((TunnDoc.Position)chainageTemp).FromChainage + 0.5;
+					xStart = ((TunnDoc.Chainage)chainageTemp).FromChainage + 0.5;
 					draw = true;
-					inStart = ((TunnDoc.Position)chainageTemp).FromChainage;
+					inStart = ((TunnDoc.Chainage)chainageTemp).FromChainage;
 					inEnd = chainageTemp.ToChainage;
 				}
                 else if (chainageTemp.FromChainage < start && chainageTemp.ToChainage > start && chainageTemp.ToChainage <= end)
@@ -972,7 +972,7 @@ namespace TunnDocExport
 					xStart = start + 0.5;
 					draw = true;
 					inStart = start;
-					inEnd = ((TunnDoc.Position)chainageTemp).ToChainage;
+					inEnd = ((TunnDoc.Chainage)chainageTemp).ToChainage;
 				}
                 else if (chainageTemp.FromChainage < start && chainageTemp.ToChainage > end)
 				{
@@ -983,9 +983,9 @@ namespace TunnDocExport
 				}
                 else if (chainageTemp.FromChainage > start && chainageTemp.ToChainage > end && chainageTemp.FromChainage < end)
 				{
-					xStart = ((TunnDoc.Position)chainageTemp).FromChainage + 0.5;
+					xStart = ((TunnDoc.Chainage)chainageTemp).FromChainage + 0.5;
 					draw = true;
-					inStart = ((TunnDoc.Position)chainageTemp).FromChainage;
+					inStart = ((TunnDoc.Chainage)chainageTemp).FromChainage;
 					inEnd = end;
 				}
 				if (draw)
@@ -1045,9 +1045,9 @@ namespace TunnDocExport
 			{
                 if (chainageTemp.FromChainage >= start && chainageTemp.ToChainage <= end)
 				{
-					startpos = ((TunnDoc.Position)chainageTemp).FromChainage + 0.5;
+					startpos = ((TunnDoc.Chainage)chainageTemp).FromChainage + 0.5;
 					draw = true;
-					inStart = ((TunnDoc.Position)chainageTemp).FromChainage;
+					inStart = ((TunnDoc.Chainage)chainageTemp).FromChainage;
 					inEnd = chainageTemp.ToChainage;
 				}
                 else if (chainageTemp.FromChainage < start && chainageTemp.ToChainage > start && chainageTemp.ToChainage <= end)
@@ -1055,7 +1055,7 @@ namespace TunnDocExport
 					startpos = start + 0.5;
 					draw = true;
 					inStart = start;
-					inEnd = ((TunnDoc.Position)chainageTemp).ToChainage;
+					inEnd = ((TunnDoc.Chainage)chainageTemp).ToChainage;
 				}
 				else if (chainageTemp.FromChainage < start && chainageTemp.ToChainage > end)
 				{
@@ -1066,14 +1066,14 @@ namespace TunnDocExport
 				}
                 else if (chainageTemp.FromChainage > start && chainageTemp.ToChainage > end && chainageTemp.FromChainage < end)
 				{
-					startpos = ((TunnDoc.Position)chainageTemp).FromChainage + 0.5;
+					startpos = ((TunnDoc.Chainage)chainageTemp).FromChainage + 0.5;
 					draw = true;
-					inStart = ((TunnDoc.Position)chainageTemp).FromChainage;
+					inStart = ((TunnDoc.Chainage)chainageTemp).FromChainage;
 					inEnd = end;
 				}
 				if (draw)
 				{
-					WriteMultilineText90(((TunnDoc.Position)chainageTemp).Comment, model, layer1, startpos, verticaldistance + 0.5, this.textheight, height);
+					WriteMultilineText90(((TunnDoc.Chainage)chainageTemp).Comment, model, layer1, startpos, verticaldistance + 0.5, this.textheight, height);
 					pl3 = new DxfPolyline2D();
 					pl1 = new DxfPolyline2D();
 					pl3.Vertices.Add(inStart * 1d, verticaldistance + height);

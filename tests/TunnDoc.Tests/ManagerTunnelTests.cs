@@ -1,0 +1,88 @@
+using System.Windows.Forms;
+using TunnDoc;
+using Xunit;
+using static TunnDoc.Tests.WinForms;
+using Main = TunnDoc_Manager.Main;
+
+namespace TunnDoc.Tests
+{
+    [Collection("Manager")]
+    public class ManagerTunnelTests
+    {
+        /// <summary>Types a value into a cell of the geometry grid as a user does.</summary>
+        internal static void Type(DataGridView grid, int column, int row, object value)
+        {
+            if (row == grid.Rows.Count - 1 && grid.AllowUserToAddRows)
+                grid.Rows.Add();
+            grid.CurrentCell = grid[column, row];
+            grid[column, row].Value = value;
+        }
+
+        /// <summary>File > New project, then the Tunnels tab, cancelling where it asks to save.</summary>
+        internal static Main NewProjectOnTunnelsTab(Dialogs dialogs)
+        {
+            Main main = new Main();
+            main.Show();
+            Click(main, "menuProjectNew_Click");
+            Get<TextBox>(main, "txtProjectName").Text = "Fjellet";
+            Get<TextBox>(main, "txtProjectLocation").Text = "Bergen";
+            Get<TabControl>(main, "tabProjectManagement").SelectedIndex = 1;
+            Click(main, "tabProjectManagement_Click");
+            return main;
+        }
+
+        /// <summary>Two profiles typed into the grid, positive left values among them, then Create.</summary>
+        internal static Tunnel CreateMeasuredTunnel(Main main, string number)
+        {
+            Get<TextBox>(main, "txtTunnelID").Text = number;
+            DataGridView grid = Get<DataGridView>(main, "dgwGeometry");
+            double[][] rows = { new[] { 0d, -7, 4, 4, 7 }, new[] { 100d, -8, -4, 4, 8 } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                Type(grid, 0, r, rows[r][0]);
+                for (int c = 1; c < 5; c++)
+                    Type(grid, c + 2, r, rows[r][c]);
+            }
+            Assert.True(Get<Button>(main, "cmdCreateTunnel").Enabled, "amount " + Get<Tunnel>(main, "currentTunnel").tunnelGeometryList.Amount + " rows " + grid.Rows.Count);
+            Click(main, "cmdCreateTunnel_Click");
+            return Get<Tunnel>(main, "currentTunnel");
+        }
+
+        [Fact]
+        public void MeasuredTunnelIsDefinedShownSortedAndDeleted()
+        {
+            using (Dialogs dialogs = new Dialogs("Cancel"))
+            {
+                Main main = NewProjectOnTunnelsTab(dialogs);
+                Project project = Get<Project>(main, "project");
+                Assert.Equal("Fjellet", project.Name);
+                Assert.Equal("Bergen", project.Location);
+                Assert.StartsWith("Select location to create a TunnDoc project", dialogs.Seen[0]);
+
+                Tunnel tunnel = CreateMeasuredTunnel(main, "T1");
+                Assert.Same(tunnel, project.tunnelList.findTunnelNumber("T1"));
+                Assert.Equal(2, tunnel.tunnelGeometryList.Amount);
+                Assert.Equal(-4, tunnel.tunnelGeometryList.First.VLLeft.X);
+                Assert.Equal(100, tunnel.EndChainage);
+                Assert.Equal("T1", Get<ComboBox>(main, "cmbTunnel").SelectedItem);
+                Panel drawPanel = Get<Panel>(main, "drawPanel");
+                Assert.True(PaintedPixels(main, "drawPanel_Paint", drawPanel) > 100);
+
+                DataGridView grid = Get<DataGridView>(main, "dgwGeometry");
+                Click(main, "contextmenuTunnelGeometrySortDescending_Click");
+                Assert.Equal(100d, grid[0, 0].Value);
+                Click(main, "contextmenuTunnelGeometrySortAscending_Click");
+                Assert.Equal(0d, grid[0, 0].Value);
+
+                grid.CurrentCell = grid[0, 1];
+                Click(main, "contextmenuTunnelGeometryDeleteRow_Click");
+                Assert.Equal(1, tunnel.tunnelGeometryList.Amount);
+
+                Click(main, "cmdDelete_Click");
+                Assert.Null(project.tunnelList.firstTunnel);
+                Assert.Equal(0, Get<ComboBox>(main, "cmbTunnel").Items.Count);
+                main.Close();
+            }
+        }
+    }
+}
