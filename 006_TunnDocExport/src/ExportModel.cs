@@ -419,15 +419,15 @@ namespace TunnDocExport
                 }
                 tempX = -point.X;
                 tempY = point.Y;
-                // The piece starts before the range. Points are skipped ahead to the first one
-                // past start, and the crossing point at start is interpolated from the last point
-                // before it. The enumerator is advanced in step so the outer loop does not revisit
-                // the skipped points.
+                // The piece starts before the range. The points after this one are skipped ahead
+                // to the first one past start, and the crossing point at start is interpolated
+                // from the last point before it. The enumerator is left on that last point, so the
+                // outer loop goes on with the first point past start.
                 if (relZ < start)
                 {
                     tempX1 = tempY;
                     tempY1 = tempX;
-                    count2 = nrOfPoints1;
+                    count2 = nrOfPoints1 + 1;
                     while (count2 < nrOfPoints)
                     {
                         point = (TunnDoc.SegmentPoint)segment.Points[count2];
@@ -442,6 +442,8 @@ namespace TunnDocExport
                             enumerator1.MoveNext();
                             count2++;
                             nrOfPoints1++;
+                            tempX1 = tempY;
+                            tempY1 = tempX;
                         }
                     }
                     tempX = this.FindNewYCoordinate(tempX1, tempY1, tempY, tempX, start);

@@ -52,7 +52,7 @@ namespace Microsoft.Office.Interop.Excel
         public _Workbook Add(object template)
         {
             _Workbook workbook = new _Workbook();
-            Add(workbook);
+            base.Add(workbook);
             return workbook;
         }
     }
@@ -73,7 +73,7 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Sheets are numbered from 1.</summary>
         public object this[object index]
         {
-            get { return this[Convert.ToInt32(index) - 1]; }
+            get { return base[Convert.ToInt32(index) - 1]; }
         }
     }
 
@@ -250,7 +250,7 @@ namespace Microsoft.Office.Interop.Excel
         public ChartObject Add(double left, double top, double width, double height)
         {
             ChartObject box = new ChartObject { Left = left, Top = top, Width = width, Height = height, Chart = new Chart() };
-            Add(box);
+            base.Add(box);
             return box;
         }
     }

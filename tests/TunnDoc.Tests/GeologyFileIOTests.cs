@@ -45,6 +45,9 @@ namespace TunnDoc.Tests
             observation.Drawing = new Drawing();
             mapped.insertObservation(observation);
             first.chainageList.InsertChainage(mapped);
+            Chainage wide = new Chainage(50, 6, 1, 2, 1, 1, "geolog", 80, 130, false, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+            wide.RockType = "Granitt";
+            first.chainageList.InsertChainage(wide);
 
             GeologySegment joint = new GeologySegment();
             joint.Type = "Joint";
@@ -60,6 +63,21 @@ namespace TunnDoc.Tests
             joint.ToChainage = 18;
             joint.CalculateStrike((SegmentPoint)joint.Points[2], null);
             first.Drawing.Segments.Add(joint);
+
+            GeologySegment zone = new GeologySegment();
+            zone.Type = "Fault zone";
+            zone.Thickness = 9;
+            zone.SegmentNo = 2;
+            zone.Dip = 80;
+            foreach (double[] xy in new[] { new[] { -6d, 150d }, new[] { 6d, 170d } })
+            {
+                zone.Points.Add(new SegmentPoint { X = xy[0], Y = xy[1] });
+                zone.Coordinate.Add(new double[3]);
+            }
+            zone.FromChainage = 150;
+            zone.ToChainage = 170;
+            zone.CalculateStrike((SegmentPoint)zone.Points[1], null);
+            first.Drawing.Segments.Add(zone);
             return project;
         }
 
