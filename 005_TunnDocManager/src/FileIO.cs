@@ -97,6 +97,7 @@ namespace TunnDoc_Manager
         public void WriteUserdefinedSecuringClasses(ArrayList securingClasses, string path)
 		{
             string filename = Path.Combine(path, "userclasses.td");
+            File.Delete(filename);
 
             SecuringClass b = null;
             IEnumerator aE = securingClasses.GetEnumerator();

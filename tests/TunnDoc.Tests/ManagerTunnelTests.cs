@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using TunnDoc;
 using Xunit;
@@ -81,6 +83,64 @@ namespace TunnDoc.Tests
                 Click(main, "cmdDelete_Click");
                 Assert.Null(project.tunnelList.firstTunnel);
                 Assert.Equal(0, Get<ComboBox>(main, "cmbTunnel").Items.Count);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TestVersionLocksSecuringAndExportsTheTunnelToJpg()
+        {
+            string jpeg = Path.Combine(TestFolder.Create(), "P-T1 10-90.jpg");
+            using (Dialogs dialogs = new Dialogs("Cancel", "OK", jpeg))
+            {
+                Main main = NewProjectOnTunnelsTab(dialogs);
+                CreateMeasuredTunnel(main, "T1");
+                TabControl tabs = Get<TabControl>(main, "tabProjectManagement");
+                tabs.SelectedIndex = 3;
+                Click(main, "tabProjectManagement_Click");
+                Assert.False(Get<TabControl>(main, "tabSecuringDefine").Enabled);
+                Assert.True(Get<Label>(main, "lblSecuringDisabled").Visible);
+
+                tabs.SelectedIndex = 4;
+                Click(main, "tabProjectManagement_Click");
+                Get<ComboBox>(main, "cmbTunnel2Export").SelectedIndex = 0;
+                Get<TextBox>(main, "txtFromChainage").Text = "10";
+                Get<TextBox>(main, "txtToChainage").Text = "90";
+                TabControl exportTabs = Get<TabControl>(main, "tabExportManagement");
+                exportTabs.SelectedIndex = 1;
+                Click(main, "tabExportManagement_Click");
+                Assert.Equal("Information: The use of this feature requires a registration and is disabled in the test version.", dialogs.Seen[1]);
+                Assert.False(Get<Button>(main, "cmdCreatePDF").Enabled);
+                exportTabs.SelectedIndex = 0;
+                Click(main, "tabExportManagement_Click");
+                Click(main, "cmdCreateJPG_Click");
+                using (Bitmap image = new Bitmap(jpeg))
+                    Assert.True(CountDifferent(image, Color.Black) > 10000);
+
+                Click(main, "menuProjectExit_Click");
+                Assert.True(main.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void GeometryGridTurnsWrongSignsAndRefusesNegativeChainage()
+        {
+            using (Dialogs dialogs = new Dialogs("Cancel", "OK"))
+            {
+                Main main = NewProjectOnTunnelsTab(dialogs);
+                DataGridView grid = Get<DataGridView>(main, "dgwGeometry");
+                Type(grid, 0, 0, -5d);
+                Assert.Equal("Input error: Chainage values must be 0 or greater", dialogs.Seen[1]);
+                Type(grid, 0, 0, 5d);
+                Type(grid, 3, 0, 7d);
+                Type(grid, 4, 0, -4d);
+                Type(grid, 5, 0, -4d);
+                Assert.Equal(0, Get<Tunnel>(main, "currentTunnel").tunnelGeometryList.Amount);
+                Type(grid, 6, 0, -7d);
+                Assert.Equal(new object[] { -7d, -4d, 4d, 7d }, new[] { grid[3, 0].Value, grid[4, 0].Value, grid[5, 0].Value, grid[6, 0].Value });
+                TunnelGeometry profile = Get<Tunnel>(main, "currentTunnel").tunnelGeometryList.First;
+                Assert.Equal(new[] { 5d, -7, -4, 4, 7 }, new[] { profile.ChainageNo, profile.BLLeft.X, profile.VLLeft.X, profile.VLRight.X, profile.BLRight.X });
+                Assert.False(Get<Button>(main, "cmdCreateTunnel").Enabled);
                 main.Close();
             }
         }
