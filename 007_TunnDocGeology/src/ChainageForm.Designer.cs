@@ -438,6 +438,7 @@ namespace TunnDocGeology
 			this.roofWidthTextBox.Name = "roofWidthTextBox";
 			this.roofWidthTextBox.Size = new System.Drawing.Size(104, 21);
 			this.roofWidthTextBox.TabIndex = 5;
+			this.roofWidthTextBox.TextChanged += new System.EventHandler(this.roofWidthTextBox_TextChanged);
 			// 
 			// leftWallLabel
 			// 

@@ -260,6 +260,10 @@ namespace TunnDocGeology
 		public ChainageForm(ProjectForm projectForm)
 		{
 			InitializeComponent();
+			// The handheld shows the toolbar below the form; on the desktop it takes the top of
+			// the form, so the pages go below it.
+			pages.Top = toolBar.Height;
+			ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, pages.Bottom));
 			this.projectForm = projectForm;
 			// Sets the project window's flags before any page is filled, so they hold for the
 			// whole time this form is open.

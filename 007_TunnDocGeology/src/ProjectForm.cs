@@ -56,6 +56,10 @@ namespace TunnDocGeology
 		public ProjectForm()
 		{
 			InitializeComponent();
+			// The handheld shows the toolbar below the form; on the desktop it takes the top of
+			// the form, so the pages go below it.
+			pages.Top = toolBar.Height;
+			ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, pages.Bottom));
 			
 			projectList = new ProjectList();
             lisens=new Lisenskontroll();
