@@ -177,7 +177,7 @@ namespace TunnDocGeology
                     {
                         this.newCheckBox.Checked = false;
                         Segment segment = new Segment();
-                        segment.Points.Add(new Point(e.X,e.Y));
+                        segment.Points.Add(new TunnDoc.IntegerPoint(e.X, e.Y));
                         
                         // Segment numbers continue from the last segment in the list, not from the
                         // count. Example: if the last segment is No. 7, the new one gets 8. An
@@ -757,7 +757,7 @@ namespace TunnDocGeology
                 int antSegments = this.currentObservation.Drawing.Segments.Count;
                 if (antSegments != 0)
                 {
-                    ((Segment)this.currentObservation.Drawing.Segments[antSegments - 1]).Points.Add(new Point(e.X, e.Y));                    
+                    ((Segment)this.currentObservation.Drawing.Segments[antSegments - 1]).Points.Add(new TunnDoc.IntegerPoint(e.X, e.Y));                    
                 }
             }
         }

@@ -626,7 +626,7 @@ namespace TunnDocGeology
                                 {
                                     j = 1;
                                     segment = (Segment)observation.Drawing.Segments[i - 1];
-                                    while (j < segment.Points.Count)
+                                    while (j <= segment.Points.Count)
                                     {
                                         w.Write(tunnelid);
                                         w.Write(chainageno);

@@ -36,16 +36,16 @@ namespace TunnDoc.Tests
             }
 
             Tunnel first = project.tunnelList.firstTunnel;
-            Chainage mapped = new Chainage(90, 9, 3, 1, 1, 2.5, "geolog", 10, 20, false, 0, 1, 2, 3, 4, 5, 0, 0, 0);
+            Chainage mapped = new Chainage(90, 9, 3, 1, 1, 2.5, "geolog", 10, 20, false, -1, -1, -1, -1, -1, -1, -1, -1, -1);
             mapped.RockType = "Gneis";
             mapped.Comment = "Dryppvann";
             mapped.InsertPhoto(new Photo("IMG_0001.jpg"));
             mapped.Strikes.Add(new StrikeDip(15, 2, 45, 60, 0, 0));
-            Observation observation = new Observation(80, 6, 2, 1, 1, 1, "geolog", -3, 3, 12, 14, "Left", 0, 0, 0, 0, 0, 0, 0, 0, 0);
+            Observation observation = new Observation(80, 6, 2, 1, 1, 1, "geolog", -3, 3, 12, 14, "Left", -1, -1, -1, -1, -1, -1, -1, -1, -1);
             observation.Drawing = new Drawing();
             mapped.insertObservation(observation);
             first.chainageList.InsertChainage(mapped);
-            Chainage wide = new Chainage(50, 6, 1, 2, 1, 1, "geolog", 80, 130, false, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+            Chainage wide = new Chainage(50, 6, 1, 2, 1, 1, "geolog", 80, 130, false, -1, -1, -1, -1, -1, -1, -1, -1, -1);
             wide.RockType = "Granitt";
             first.chainageList.InsertChainage(wide);
 
