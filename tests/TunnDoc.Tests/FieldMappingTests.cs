@@ -154,7 +154,7 @@ namespace TunnDoc.Tests
             }
         }
 
-        static void Mouse(ChainageForm form, string handler, int x, int y)
+        internal static void Mouse(ChainageForm form, string handler, int x, int y)
         {
             Call(form, handler, Get<Panel>(form, "drawPanel"), new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
