@@ -49,36 +49,24 @@ namespace TunnDoc.Tests
             wide.RockType = "Granitt";
             first.chainageList.InsertChainage(wide);
 
-            GeologySegment joint = new GeologySegment();
-            joint.Type = "Joint";
-            joint.Thickness = 2;
-            joint.SegmentNo = 1;
-            joint.Dip = 70;
-            foreach (double[] xy in new[] { new[] { -4d, 12d }, new[] { 0d, 15d }, new[] { 4d, 18d } })
-            {
-                joint.Points.Add(new SegmentPoint { X = xy[0], Y = xy[1] });
-                joint.Coordinate.Add(new double[3]);
-            }
-            joint.FromChainage = 12;
-            joint.ToChainage = 18;
-            joint.CalculateStrike((SegmentPoint)joint.Points[2], null);
-            first.Drawing.Segments.Add(joint);
-
-            GeologySegment zone = new GeologySegment();
-            zone.Type = "Fault zone";
-            zone.Thickness = 9;
-            zone.SegmentNo = 2;
-            zone.Dip = 80;
-            foreach (double[] xy in new[] { new[] { -6d, 150d }, new[] { 6d, 170d } })
-            {
-                zone.Points.Add(new SegmentPoint { X = xy[0], Y = xy[1] });
-                zone.Coordinate.Add(new double[3]);
-            }
-            zone.FromChainage = 150;
-            zone.ToChainage = 170;
-            zone.CalculateStrike((SegmentPoint)zone.Points[1], null);
-            first.Drawing.Segments.Add(zone);
+            first.Drawing.Segments.Add(DrawnSegment("Joint", 2, 1, 70, 12, 18, new[] { -4d, 12d }, new[] { 0d, 15d }, new[] { 4d, 18d }));
+            first.Drawing.Segments.Add(DrawnSegment("Fault zone", 9, 2, 80, 150, 170, new[] { -6d, 150d }, new[] { 6d, 170d }));
             return project;
+        }
+
+        /// <summary>A segment as the mapping window draws it, through (width position, chainage) points.</summary>
+        static GeologySegment DrawnSegment(string type, int thickness, int number, double dip, int from, int to, params double[][] points)
+        {
+            GeologySegment segment = new GeologySegment { Type = type, Thickness = thickness, SegmentNo = number, Dip = dip };
+            foreach (double[] xy in points)
+            {
+                segment.Points.Add(new SegmentPoint { X = xy[0], Y = xy[1] });
+                segment.Coordinate.Add(new double[3]);
+            }
+            segment.FromChainage = from;
+            segment.ToChainage = to;
+            segment.CalculateStrike((SegmentPoint)segment.Points[points.Length - 1], null);
+            return segment;
         }
 
         [Fact]
