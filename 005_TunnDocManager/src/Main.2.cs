@@ -808,6 +808,7 @@ namespace TunnDoc_Manager
 				}
 				CreateProjectSecuringClassesHelper();
 
+				projectSecuringClasses.Clear();
 				tmpIO.ReadUserdefinedSecuringClasses(projectSecuringClasses, projectPath);
 
 
@@ -1019,8 +1020,9 @@ namespace TunnDoc_Manager
 				if (dgwGeometry.CurrentCell != null)
 				{
 					// Non-numeric input throws FormatException. It is caught silently below and
-					// the geometry check still runs.
-					value = Convert.ToDouble(dgwGeometry.CurrentCell.Value);
+					// the geometry check still runs. Mono reads the cells of the grid's new row as
+					// empty until their edit ends; a copy of the cell reads the value just stored.
+					value = Convert.ToDouble(dgwGeometry.CurrentCell.Value ?? ((DataGridViewCell)dgwGeometry.CurrentCell.Clone()).Value);
 				}
 				if (e.ColumnIndex == 0 && dgwGeometry.CurrentCell != null)
 				{
@@ -1175,6 +1177,15 @@ namespace TunnDoc_Manager
 						if (tgFound != null)
 						{
 							tgHelper = tgFound;
+						}
+						// Mono's grid enters its next new row by itself after the first commit in a
+						// new row, which starts a fresh profile: a row whose chainage is not stored
+						// yet gets a profile of its own with that chainage.
+						else if (tgHelper.ChainageNo != r)
+						{
+							tgHelper = new TunnDoc.TunnelGeometry();
+							tgHelper.isChematic = false;
+							tgHelper.ChainageNo = r;
 						}
 					}
 				}

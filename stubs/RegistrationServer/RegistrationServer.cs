@@ -1,7 +1,9 @@
 // Stand-in for the export registration server (rh.asp) that the manager reaches through RingHjem
-// (003): it answers on loopback in the form the manager's StatusCheck accepts and always refuses.
-// "rex=hvem" (who is registered) gets an empty who: list; the check at start (kontr), register
-// (rex=ja) and unregister (rex=nei) get a lis: value without -rhs, that is, not registered.
+// (003): it answers on loopback in the form the manager's StatusCheck accepts and always refuses,
+// whatever the request holds. "rex=hvem" (who is registered) gets an empty who: list; the check at
+// start (kontr), register (rex=ja) and unregister (rex=nei) get an empty lis: value, that is, not
+// registered; the start check's refusal also has the by: part it reads (user, computer, domain,
+// date), all four empty: nobody registered.
 using System;
 using System.Net;
 using System.Text;
@@ -24,13 +26,11 @@ namespace RegistrationServer
         /// <summary>The answer to a query string.</summary>
         public static string Answer(string query)
         {
-            string serial = "";
-            foreach (string pair in query.TrimStart('?').Split('&'))
-                if (pair.StartsWith("snr="))
-                    serial = Uri.UnescapeDataString(pair.Substring(4));
             if (query.Contains("rex=hvem"))
                 return "IXVINEX TunnDoc<br>who: ";
-            return "IXVINEX TunnDoc<br>lis: " + serial + "-prs<br>";
+            if (query.Contains("kontr=1"))
+                return "IXVINEX TunnDoc<br>lis: <br>by: <br><br><br><br>";
+            return "IXVINEX TunnDoc<br>lis: <br>";
         }
 
         private void Serve()

@@ -95,6 +95,18 @@ namespace TunnDoc.Tests
         }
 
         [Fact]
+        public void OpenAfterOpenShowsOnlyTheSecondProjectsClasses()
+        {
+            string first = SavedProject(), second = SavedProject();
+            new FileIO().WriteUserdefinedSecuringClasses(new ArrayList { new SecuringClass("C", 0.1, 1, "Bolts", 3) }, Path.GetDirectoryName(second));
+            Main main = Open(first);
+            using (new Dialogs(second))
+                Click(main, "menuProjectOpen_Click");
+            Assert.Equal(new[] { "C" }, Get<ArrayList>(main, "projectSecuringClasses").Cast<SecuringClass>().Select(c => c.Name));
+            main.Close();
+        }
+
+        [Fact]
         public void SecuringClassesAreTypedDrawnWithTheirHatchAndDeleted()
         {
             using (Dialogs dialogs = new Dialogs("Yes"))

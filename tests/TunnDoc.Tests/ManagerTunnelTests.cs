@@ -20,6 +20,15 @@ namespace TunnDoc.Tests
             grid[column, row].Value = value;
         }
 
+        /// <summary>Types text into a cell of the geometry grid through its editing control, as
+        /// the keyboard does; moving to another cell ends the edit.</summary>
+        static void Key(DataGridView grid, int column, int row, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+        }
+
         /// <summary>File > New project, then the Tunnels tab, cancelling where it asks to save.</summary>
         internal static Main NewProjectOnTunnelsTab(Dialogs dialogs)
         {
@@ -119,6 +128,34 @@ namespace TunnDoc.Tests
 
                 Click(main, "menuProjectExit_Click");
                 Assert.True(main.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void GeometryRowsTypedChainageFirstKeepTheirChainages()
+        {
+            using (Dialogs dialogs = new Dialogs("Cancel"))
+            {
+                Main main = NewProjectOnTunnelsTab(dialogs);
+                Get<TextBox>(main, "txtTunnelID").Text = "T1";
+                DataGridView grid = Get<DataGridView>(main, "dgwGeometry");
+                for (int r = 0; r < 3; r++)
+                {
+                    Key(grid, 0, r, (100 + 50 * r).ToString());
+                    string[] x = { "-7", "-4", "4", "7" };
+                    for (int c = 3; c < 7; c++)
+                        Key(grid, c, r, x[c - 3]);
+                }
+                // A left value with the wrong sign typed first into the new row is turned.
+                Key(grid, 3, 3, "7");
+                grid.CurrentCell = grid[4, 3];
+                Assert.Equal(-7d, grid[3, 3].Value);
+                TunnelGeometryList list = Get<Tunnel>(main, "currentTunnel").tunnelGeometryList;
+                Assert.Equal(3, list.Amount);
+                Assert.Equal(new[] { 100d, 150, 200 }, new[] { list.First.ChainageNo, list.First.Next.ChainageNo, list.First.Next.Next.ChainageNo });
+                Assert.Equal("100", Get<TextBox>(main, "txtStartChainage").Text);
+                Assert.True(Get<Button>(main, "cmdCreateTunnel").Enabled);
+                main.Close();
             }
         }
 
