@@ -1412,10 +1412,6 @@ namespace TunnDocExport
             {
                 ypos = start + 10;
             }
-            if ((geometry.BLLeft.LocalY < start))
-            {
-                geometry = geometry.Next;
-            }
             while (ypos < end)
             {
                 // left records whether the next label is past the current node. Only then is the

@@ -32,6 +32,14 @@ namespace TunnDoc.Tests
         }
 
         [Fact]
+        public void ChainageLabelsRunThroughAWindowBetweenFarApartProfiles()
+        {
+            // T1 is measured, with profiles at 0 and 200 only.
+            DxfModel model = new ExportModel(false, false).CreateModel(ExportTests.ReadTunnel(), ExportTests.Window(10, 90));
+            Assert.Equal(new[] { "10", "20", "30", "40", "50", "60", "70", "80", "90" }, Texts(model, "TD-GEOMETRY").Select(t => t.Text));
+        }
+
+        [Fact]
         public void BandsStackUpwardsFromTheTunnelAndTheOffsetIsRestored()
         {
             DXFGeology info = ExportTests.Window(0, 200);
