@@ -1,7 +1,8 @@
 // Stand-in for Excel (Microsoft.Office.Interop.Excel and Microsoft.Office.Core), the host program
 // that TD2XL (001) drives over COM, which this machine lacks. Only the types and members TD2XL
 // uses: a workbook of one sheet keeps the cell values, number formats and bold flags written to
-// it so they can be read back; charts only record their settings.
+// it so they can be read back; column widths are not kept, and charts only record their type,
+// titles, legend and axis settings.
 using System;
 using System.Collections.Generic;
 
@@ -17,11 +18,11 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlWBATemplate { xlWBATWorksheet = -4167 }
     public enum XlChartType { xlColumnClustered = 51, xlXYScatterLinesNoMarkers = 75 }
-    public enum XlRowCol { xlColumns = 2, xlRows = 1 }
+    public enum XlRowCol { xlColumns = 2 }
     public enum XlAxisGroup { xlPrimary = 1 }
     public enum XlAxisType { xlCategory = 1, xlValue = 2 }
     public enum XlTickLabelOrientation { xlTickLabelOrientationUpward = -4171 }
-    public enum XlScaleType { xlScaleLinear = -4132, xlScaleLogarithmic = -4133 }
+    public enum XlScaleType { xlScaleLogarithmic = -4133 }
 
     public class Application
     {
@@ -88,7 +89,6 @@ namespace Microsoft.Office.Interop.Excel
     public class _Worksheet
     {
         internal readonly Dictionary<long, Cell> Cells = new Dictionary<long, Cell>();
-        internal readonly HashSet<int> AutoFitColumns = new HashSet<int>();
 
         public _Worksheet()
         {
@@ -109,7 +109,7 @@ namespace Microsoft.Office.Interop.Excel
             int r1, c1, r2, c2;
             Address(ends[0], out r1, out c1);
             Address(last, out r2, out c2);
-            return new Range(this, Math.Min(r1, r2), Math.Min(c1, c2), Math.Max(r1, r2), Math.Max(c1, c2)) { Address = Convert.ToString(cell1) };
+            return new Range(this, Math.Min(r1, r2), Math.Min(c1, c2), Math.Max(r1, r2), Math.Max(c1, c2));
         }
 
         private static void Address(string a1, out int row, out int column)
@@ -167,8 +167,6 @@ namespace Microsoft.Office.Interop.Excel
             this.row2 = row2;
             this.column2 = column2;
         }
-
-        internal string Address { get; set; }
 
         internal Cell First()
         {
@@ -228,8 +226,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public void AutoFit()
         {
-            for (int c = column1; c <= column2; c++)
-                sheet.AutoFitColumns.Add(c);
         }
 
         /// <summary>Position in points of the block's left and top edges, for standard cells of
@@ -249,7 +245,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         public ChartObject Add(double left, double top, double width, double height)
         {
-            ChartObject box = new ChartObject { Left = left, Top = top, Width = width, Height = height, Chart = new Chart() };
+            ChartObject box = new ChartObject { Chart = new Chart() };
             base.Add(box);
             return box;
         }
@@ -257,10 +253,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ChartObject
     {
-        public double Left { get; internal set; }
-        public double Top { get; internal set; }
-        public double Width { get; internal set; }
-        public double Height { get; internal set; }
         public Chart Chart { get; internal set; }
     }
 
@@ -294,7 +286,6 @@ namespace Microsoft.Office.Interop.Excel
         {
             AxisTitle = new AxisTitle();
             TickLabels = new TickLabels();
-            ScaleType = XlScaleType.xlScaleLinear;
         }
 
         public bool HasTitle { get; set; }
@@ -329,17 +320,13 @@ namespace Microsoft.Office.Interop.Excel
         public XlChartType ChartType { get; set; }
         public ChartTitle ChartTitle { get; private set; }
         public bool HasLegend { get; set; }
-        public string SourceData { get; private set; }
-        public List<Core.MsoChartElementType> Elements { get; } = new List<Core.MsoChartElementType>();
 
         public void SetSourceData(Range source, object plotBy)
         {
-            SourceData = source.Address;
         }
 
         public void SetElement(Core.MsoChartElementType element)
         {
-            Elements.Add(element);
         }
 
         public object Axes(object type, XlAxisGroup group)

@@ -16,25 +16,22 @@ namespace WW.Cad.Drawing
 {
     public class GraphicsConfig
     {
-        public GraphicsConfig(Color backColor, bool correctColorForBackColor)
+        private GraphicsConfig(Color backColor)
         {
             BackColor = backColor;
-            CorrectColorForBackgroundColor = correctColorForBackColor;
         }
 
         public static GraphicsConfig BlackBackgroundCorrectForBackColor
         {
-            get { return new GraphicsConfig(Color.Black, true); }
+            get { return new GraphicsConfig(Color.Black); }
         }
 
         public static GraphicsConfig WhiteBackgroundCorrectForBackColor
         {
-            get { return new GraphicsConfig(Color.White, true); }
+            get { return new GraphicsConfig(Color.White); }
         }
 
-        public Color BackColor { get; private set; }
-
-        public bool CorrectColorForBackgroundColor { get; private set; }
+        internal Color BackColor { get; private set; }
 
         /// <summary>The colour an entity is drawn in: its own, else its layer's, else white;
         /// a colour that matches the background is turned to the opposite one.</summary>
@@ -45,7 +42,7 @@ namespace WW.Cad.Drawing
                 color = entity.Layer.Color;
             if (color.IsEmpty)
                 color = Color.White;
-            if (CorrectColorForBackgroundColor && color.ToArgb() == BackColor.ToArgb())
+            if (color.ToArgb() == BackColor.ToArgb())
                 color = BackColor.GetBrightness() > 0.5f ? Color.Black : Color.White;
             return color;
         }
@@ -173,19 +170,6 @@ namespace WW.Cad.Drawing
             {
                 canvas.Dot(transform.Transform(((DxfPoint)entity).Position), color);
             }
-            else if (entity is DxfInsert)
-            {
-                DxfInsert insert = (DxfInsert)entity;
-                if (insert.Block == null)
-                    return;
-                Matrix4D placed = new Matrix4D
-                {
-                    M00 = transform.M00, M01 = transform.M01, M10 = transform.M10, M11 = transform.M11,
-                    M03 = transform.Transform(insert.InsertionPoint).X, M13 = transform.Transform(insert.InsertionPoint).Y
-                };
-                foreach (DxfEntity inner in insert.Block.Entities)
-                    Paint(inner, placed, canvas, config);
-            }
         }
 
         internal static double MTextRotation(DxfMText text)
@@ -258,18 +242,18 @@ namespace WW.Cad.Drawing.GDI
 {
     public class GDIGraphics3D
     {
+        private readonly GraphicsConfig config;
+
         public GDIGraphics3D(GraphicsConfig config)
         {
-            Config = config;
+            this.config = config;
         }
-
-        public GraphicsConfig Config { get; private set; }
 
         /// <summary>Draws the model with Y up onto g, where model point (x, y) under transform
         /// goes to pixel (offsetX + x, offsetY - y).</summary>
         internal void Draw(DxfModel model, Matrix4D transform, Graphics g, double offsetX, double offsetY)
         {
-            ModelPainter.Paint(model, transform, new GdiCanvas(g, offsetX, offsetY), Config);
+            ModelPainter.Paint(model, transform, new GdiCanvas(g, offsetX, offsetY), config);
         }
 
         private class GdiCanvas : ICanvas

@@ -94,12 +94,11 @@ namespace WW.Cad.IO
                 Pair(0, "ENDTAB");
                 Pair(0, "ENDSEC");
 
+                // The project's blocks stay empty: each is defined so that its inserts resolve.
                 Section("BLOCKS");
                 foreach (DxfBlock block in blocks)
                 {
                     Pair(0, "BLOCK"); Pair(8, "0"); Pair(2, block.Name); Pair(70, 0); Point(new Point3D()); Pair(3, block.Name);
-                    foreach (DxfEntity entity in block.Entities)
-                        WriteEntity(entity);
                     Pair(0, "ENDBLK"); Pair(8, "0");
                 }
                 Pair(0, "ENDSEC");
@@ -181,7 +180,7 @@ namespace WW.Cad.IO
                         return;
                     Common("INSERT", entity);
                     Pair(2, insert.Block.Name);
-                    Point(insert.InsertionPoint);
+                    Point(new Point3D());
                 }
             }
 

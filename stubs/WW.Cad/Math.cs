@@ -60,7 +60,7 @@ namespace WW.Math
     {
         private Point3D min, max;
 
-        public bool Initialized { get; private set; }
+        internal bool Initialized { get; private set; }
 
         public Point3D Corner1 { get { return min; } }
 
@@ -71,7 +71,7 @@ namespace WW.Math
             get { return new Point3D((min.X + max.X) / 2, (min.Y + max.Y) / 2, (min.Z + max.Z) / 2); }
         }
 
-        public void Update(Point3D p)
+        internal void Update(Point3D p)
         {
             if (!Initialized)
             {

@@ -21,12 +21,9 @@ namespace WW.Cad.Model
 
         public DxfModel(DxfVersion version)
         {
-            Version = version;
             Entities = new List<DxfEntity>();
             Layers = new List<DxfLayer>();
         }
-
-        public DxfVersion Version { get; private set; }
 
         public List<DxfEntity> Entities { get; private set; }
 
@@ -54,12 +51,9 @@ namespace WW.Cad.Model.Tables
         public DxfBlock(string name)
         {
             Name = name;
-            Entities = new List<DxfEntity>();
         }
 
         public string Name { get; private set; }
-
-        public List<DxfEntity> Entities { get; private set; }
     }
 }
 
@@ -73,11 +67,10 @@ namespace WW.Cad.Model.Entities
         public Color Color { get; set; }
     }
 
+    /// <summary>An insert of a block at the origin; the project's blocks stay empty.</summary>
     public class DxfInsert : DxfEntity
     {
         public DxfBlock Block { get; set; }
-
-        public Point3D InsertionPoint { get; set; }
     }
 
     public class DxfVertex2DCollection : List<Point3D>
