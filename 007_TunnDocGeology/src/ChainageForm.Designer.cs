@@ -471,6 +471,7 @@ namespace TunnDocGeology
 			this.rightWallTextBox.Size = new System.Drawing.Size(104, 21);
 			this.rightWallTextBox.TabIndex = 9;
 			this.rightWallTextBox.Visible = false;
+			this.rightWallTextBox.TextChanged += new System.EventHandler(this.rightWallTextBox_TextChanged);
 			// 
 			// heightTextBox
 			// 

@@ -136,6 +136,17 @@ namespace TunnDocGeology {
 		}
 
 		public void drawSegments(TunnDoc.Position position, Tunnel currentTunnel, TunnelGeometryPart geometry, ScrollChainage scrollChainage, bool drawzoom, PaintEventArgs e) {
+			// An observation's sketch is freehand strokes whose points are panel pixels.
+			if (position is Observation) {
+				pencil.Color = Color.Black;
+				foreach (TunnDoc.Segment stroke in ((Observation)position).Drawing.Segments) {
+					for (int i = 1; i < stroke.Points.Count; i++) {
+						IntegerPoint p1 = (IntegerPoint)stroke.Points[i - 1], p2 = (IntegerPoint)stroke.Points[i];
+						e.Graphics.DrawLine(pencil, p1.X, p1.Y, p2.X, p2.Y);
+					}
+				}
+				return;
+			}
 			long nSegments = 0;
 			IEnumerator enumerator;
 

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -246,6 +247,22 @@ namespace TunnDoc.Tests
                 Mouse(form, "drawPanel_MouseUp", 30, 25);
                 GeologySegment sketch = (GeologySegment)observation.Drawing.Segments[0];
                 Assert.Equal(3, sketch.Points.Count);
+                Mouse(form, "drawPanel_MouseDown", 60, 80);
+                Mouse(form, "drawPanel_MouseMove", 100, 80);
+                Mouse(form, "drawPanel_MouseUp", 100, 80);
+                // Observation mode paints the two strokes where they were drawn, and nothing of
+                // the tunnel's joints.
+                Panel panel = Get<Panel>(form, "drawPanel");
+                using (Bitmap painted = Paint(form, "drawPanel_Paint", panel))
+                {
+                    Assert.All(new[] { new Point(15, 12), new Point(25, 20), new Point(80, 80) }, p => Assert.True(Differs(painted, p.X, p.Y, panel.BackColor)));
+                    for (int x = 0; x < painted.Width; x++)
+                        for (int y = 0; y < painted.Height; y++)
+                        {
+                            bool nearStrokes = x <= 31 && y <= 26 || x >= 58 && x <= 102 && y >= 78 && y <= 82;
+                            Assert.True(nearStrokes || !Differs(painted, x, y, panel.BackColor), x + "," + y);
+                        }
+                }
                 Assert.Equal(new[] { "Info: Choose values and save" }, dialogs.Seen);
                 form.Close();
             }

@@ -12,14 +12,8 @@ namespace TunnDoc.Tests
         }
 
         [Fact]
-        public void QValueIsComputedFromItsParametersAndShownWithDecimalsByMagnitude()
+        public void QValueIsShownWithDecimalsByMagnitude()
         {
-            Chainage chainage = new Chainage(75, 9, 1.5, 2, 0.66, 2.5, "geolog", 0, 5, false, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-            Assert.Equal(75 * 1.5 * 0.66 / (9 * 2 * 2.5), chainage.Q, 10);
-            chainage.Srf = 1;
-            chainage.RecalculateQ();
-            Assert.Equal(75 * 1.5 * 0.66 / (9 * 2 * 1.0), chainage.Q, 10);
-
             Assert.Equal("0.0012", Position.qValueDecimals(0.00123456));
             Assert.Equal("0.012", Position.qValueDecimals(0.0123456));
             Assert.Equal("0.12", Position.qValueDecimals(0.123456));

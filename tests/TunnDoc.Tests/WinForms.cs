@@ -56,15 +56,25 @@ namespace TunnDoc.Tests
         /// than the background's.</summary>
         public static int PaintedPixels(object form, string handler, Control control)
         {
-            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
-            {
-                using (Graphics g = Graphics.FromImage(bitmap))
-                {
-                    g.Clear(control.BackColor);
-                    Call(form, handler, control, new PaintEventArgs(g, new Rectangle(0, 0, control.Width, control.Height)));
-                }
+            using (Bitmap bitmap = Paint(form, handler, control))
                 return CountDifferent(bitmap, control.BackColor);
+        }
+
+        /// <summary>What the form's paint handler for the control draws on its background.</summary>
+        public static Bitmap Paint(object form, string handler, Control control)
+        {
+            Bitmap bitmap = new Bitmap(control.Width, control.Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(control.BackColor);
+                Call(form, handler, control, new PaintEventArgs(g, new Rectangle(0, 0, control.Width, control.Height)));
             }
+            return bitmap;
+        }
+
+        public static bool Differs(Bitmap bitmap, int x, int y, Color background)
+        {
+            return Math.Abs(bitmap.GetPixel(x, y).GetBrightness() - background.GetBrightness()) > 0.2;
         }
 
         public static int CountDifferent(Bitmap bitmap, Color background)
@@ -72,7 +82,7 @@ namespace TunnDoc.Tests
             int count = 0;
             for (int x = 0; x < bitmap.Width; x++)
                 for (int y = 0; y < bitmap.Height; y++)
-                    if (Math.Abs(bitmap.GetPixel(x, y).GetBrightness() - background.GetBrightness()) > 0.2)
+                    if (Differs(bitmap, x, y, background))
                         count++;
             return count;
         }
