@@ -139,10 +139,10 @@ namespace TunnDoc.Tests
                 Main main = NewProjectOnTunnelsTab(dialogs);
                 Get<TextBox>(main, "txtTunnelID").Text = "T1";
                 DataGridView grid = Get<DataGridView>(main, "dgwGeometry");
+                string[] x = { "-7", "-4", "4", "7" };
                 for (int r = 0; r < 3; r++)
                 {
                     Key(grid, 0, r, (100 + 50 * r).ToString());
-                    string[] x = { "-7", "-4", "4", "7" };
                     for (int c = 3; c < 7; c++)
                         Key(grid, c, r, x[c - 3]);
                 }
