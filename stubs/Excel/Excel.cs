@@ -100,10 +100,10 @@ namespace Microsoft.Office.Interop.Excel
         internal ChartObjects Charts { get; private set; }
 
         /// <summary>A cell or a block of cells by A1 addresses: ("A5", "T5"), ("V6", missing) or
-        /// one "D7:D9"; of a list such as "D7:D9;S7:S9" the first area.</summary>
+        /// one "D7:D9"; of a union such as "D7:D9,S7:S9" the first area.</summary>
         public Range get_Range(object cell1, object cell2)
         {
-            string first = Convert.ToString(cell1).Split(';', ',')[0];
+            string first = Convert.ToString(cell1).Split(',')[0];
             string[] ends = first.Split(':');
             string last = cell2 is string ? (string)cell2 : ends[ends.Length - 1];
             int r1, c1, r2, c2;

@@ -217,7 +217,7 @@ namespace TunnDoc2Excel.TunnDoc2Excel
             // Set the data source
             source = "D" + startrow + ":";
             source += "D" + endrow;
-            source += ";";
+            source += ",";
             source += "S" + startrow + ":";
             source += "S" + endrow;
             // Plots chainages from D against the Q-values in S. It depends on endrow, so call
