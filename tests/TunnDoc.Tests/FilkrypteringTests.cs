@@ -13,7 +13,7 @@ namespace TunnDoc.Tests
             string plain = Path.Combine(dir, "plain.txt");
             string coded = Path.Combine(dir, "coded.td");
             string back = Path.Combine(dir, "back.txt");
-            File.WriteAllLines(plain, new[] { "P1;Tunnel one;12.5", "Æøå grus: 7" });
+            File.WriteAllLines(plain, new[] { "P1;Tunnel one;12.5", "", "Æøå grus: 7" });
 
             Filkryptering coder = new Filkryptering();
             coder.SetPassord();

@@ -43,7 +43,7 @@ namespace koding.Kryptering
 
 			vekt = ascii.GetBytes(passord);
 			linje = tekstfilen.ReadLine();
-            while (Strings.Len(linje) > 0)
+            while (linje != null)
             {
 
                 
