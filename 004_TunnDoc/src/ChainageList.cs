@@ -268,14 +268,14 @@ namespace TunnDoc
                 testChainage1ToChainage = chainage - tempChainage.ToChainage;
                 testChainage1FromChainage = chainage - tempChainage.FromChainage;
 
-                if (testChainage1ToChainage < difference)
+                if (Math.Abs(testChainage1ToChainage) < difference)
                 {
                     difference = Math.Abs(testChainage1ToChainage);
                     compareFromToChainage = tempChainage.ToChainage;
                     chainagePosition = Math.Sign(testChainage1ToChainage);
                 }
 
-                if (testChainage1FromChainage < difference)
+                if (Math.Abs(testChainage1FromChainage) < difference)
                 {
                     difference = Math.Abs(testChainage1FromChainage);
                     compareFromToChainage = tempChainage.FromChainage;
