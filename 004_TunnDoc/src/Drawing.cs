@@ -288,7 +288,9 @@ namespace TunnDoc
                 b = -(start.X - end.X);
                 c = start.Y * (start.X - end.X) + start.X * (end.Y - start.Y);
 
-                r = Math.Abs((a * X + b * Y + c) / Math.Sqrt(a * a + b * b));
+                double t = (a * a + b * b) > 0 ? ((X - start.X) * b - (Y - start.Y) * a) / (a * a + b * b) : 0;
+                t = Math.Max(0, Math.Min(1, t));
+                r = Math.Sqrt(Math.Pow(X - (start.X + t * b), 2) + Math.Pow(Y - (start.Y - t * a), 2));
                 if (r < minr)
                 {
                     minr = r;
