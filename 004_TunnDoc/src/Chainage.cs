@@ -178,7 +178,7 @@ namespace TunnDoc
             Observation current = firstObservation;
             while (current != null)
             {
-                // An observation is rejected only when it overlaps on X or Y and also has the same
+                // An observation is rejected only when it overlaps on X and Y and also has the same
                 // Position (side). Overlaps on the other side are allowed.
                 if (current.equalsTo(observation))
                 {

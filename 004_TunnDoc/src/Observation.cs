@@ -82,9 +82,9 @@ namespace TunnDoc
         /// <returns>true if the c does overlap, false if not</returns>
         public bool equalsTo(Observation observation)
         {
-            // Two observations count as equal when either their Y ranges or their X ranges
-            // overlap; a shared range on only one axis is enough to return true.
-            if (yCoordinateOverlapping(observation) || xCoordinateOverlapping(observation)) return true;
+            // Two observations count as equal when both their Y ranges and their X ranges
+            // overlap; a shared range on only one axis is not enough to return true.
+            if (yCoordinateOverlapping(observation) && xCoordinateOverlapping(observation)) return true;
             return false;
         }
 

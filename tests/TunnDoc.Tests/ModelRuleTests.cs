@@ -77,6 +77,11 @@ namespace TunnDoc.Tests
             Assert.Equal("", chainage.insertObservation(Observation(0, 5, "Left")));
             Assert.NotEqual("", chainage.insertObservation(Observation(2, 4, "Left")));
             Assert.Equal("", chainage.insertObservation(Observation(2, 4, "Right")));
+            // Beside the first one: the same height, but further along the chainage.
+            Observation beside = Observation(6, 9, "Left");
+            beside.StartYCoordinate = 2;
+            beside.EndYCoordinate = 4;
+            Assert.Equal("", chainage.insertObservation(beside));
         }
 
         static Observation Observation(double from, double to, string side)
