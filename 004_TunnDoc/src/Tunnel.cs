@@ -255,8 +255,8 @@ namespace TunnDoc
               geom.VLLeft.Y = 0;
               geom.VLRight.X = current.VLRight.X;
               geom.VLRight.Y = 0;
-              // Both BLRight and BLLeft take current.BLLeft.X here.
-              geom.BLRight.X = current.BLLeft.X;
+              // BLRight and BLLeft take their X from the matching points of current here.
+              geom.BLRight.X = current.BLRight.X;
               geom.BLRight.Y = 0;
               geom.BLLeft.X = current.BLLeft.X;
               geom.BLLeft.Y = 0;
@@ -267,7 +267,7 @@ namespace TunnDoc
               geom.VLLeft.LocalY = 0;
               geom.VLRight.LocalX = current.VLRight.X;
               geom.VLRight.LocalY = 0;
-              geom.BLRight.LocalX = current.BLLeft.X;
+              geom.BLRight.LocalX = current.BLRight.X;
               geom.BLRight.LocalY = 0;
               geom.BLLeft.LocalX = current.BLLeft.X;
               geom.BLLeft.LocalY = 0;
@@ -292,7 +292,7 @@ namespace TunnDoc
               geom.VLLeft.Y = drawPanelHeight - 1;
               geom.VLRight.X = current.VLRight.X;
               geom.VLRight.Y = drawPanelHeight - 1;
-              geom.BLRight.X = current.BLLeft.X;
+              geom.BLRight.X = current.BLRight.X;
               geom.BLRight.Y = drawPanelHeight - 1;
               geom.BLLeft.X = current.BLLeft.X;
               geom.BLLeft.Y = drawPanelHeight - 1;
@@ -303,7 +303,7 @@ namespace TunnDoc
               geom.VLLeft.LocalY = drawPanelHeight - 1;
               geom.VLRight.LocalX = current.VLRight.X;
               geom.VLRight.LocalY = drawPanelHeight - 1;
-              geom.BLRight.LocalX = current.BLLeft.X;
+              geom.BLRight.LocalX = current.BLRight.X;
               geom.BLRight.LocalY = drawPanelHeight - 1;
               geom.BLLeft.LocalX = current.BLLeft.X;
               geom.BLLeft.LocalY = drawPanelHeight - 1;
