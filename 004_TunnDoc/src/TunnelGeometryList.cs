@@ -109,7 +109,7 @@ namespace TunnDoc
         /// <param name="geometry">The TunnelGeometry object with the chainage number you want deleted.</param>
         public void DeleteGeometry(TunnelGeometry geometry)
         {
-            if (this.geometryAmount == 1)
+            if (this.geometryAmount == 1 && this.first.ChainageNo == geometry.ChainageNo)
             {
                 this.first = null;
                 this.geometryAmount = 0;

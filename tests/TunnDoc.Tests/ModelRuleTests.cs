@@ -111,6 +111,11 @@ namespace TunnDoc.Tests
             Assert.Equal(50, last.BLLeft.LocalY);
             Assert.Equal(-9, last.BLLeft.LocalX);
             Assert.Equal(7, last.BLRight.LocalX);
+
+            // Deleting a chainage that has no profile keeps the last one.
+            foreach (double chainage in new[] { 0d, 25d, 99d })
+                list.DeleteGeometry(new TunnelGeometry { ChainageNo = chainage });
+            Assert.Equal(50, list.First.ChainageNo);
         }
     }
 }
