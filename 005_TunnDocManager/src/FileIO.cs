@@ -76,7 +76,7 @@ namespace TunnDoc_Manager
                         FileStream s1 = new FileStream(filename, FileMode.Create, FileAccess.Write);
                         BinaryWriter w1 = new BinaryWriter(s1);
                         IEnumerator aE = aList.GetEnumerator();
-                        w1.Write(aList.Count);
+                        w1.Write(ant);
                         aE.Reset();
                         while (aE.MoveNext())
                         {
