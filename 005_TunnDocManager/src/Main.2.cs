@@ -260,6 +260,10 @@ namespace TunnDoc_Manager
 		private void menuProjectOpen_Click(object sender, System.EventArgs e)
 		{
 			OpenProject();
+			if (project == null)
+			{
+				return;
+			}
 			ClearSecuringEquipmentLists();
 
 			TabProjectManagementEnabled(true);

@@ -99,9 +99,12 @@ namespace TunnDoc.Tests
         {
             string first = SavedProject(), second = SavedProject();
             new FileIO().WriteUserdefinedSecuringClasses(new ArrayList { new SecuringClass("C", 0.1, 1, "Bolts", 3) }, Path.GetDirectoryName(second));
-            Main main = Open(first);
-            using (new Dialogs(second))
-                Click(main, "menuProjectOpen_Click");
+            Main main = new Main();
+            main.Show();
+            // Cancelling the first Open leaves the manager without a project.
+            foreach (string answer in new[] { "Cancel", first, second })
+                using (new Dialogs(answer))
+                    Click(main, "menuProjectOpen_Click");
             Assert.Equal(new[] { "C" }, Get<ArrayList>(main, "projectSecuringClasses").Cast<SecuringClass>().Select(c => c.Name));
             main.Close();
         }
