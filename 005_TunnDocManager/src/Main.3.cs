@@ -791,6 +791,15 @@ namespace TunnDoc_Manager
                 }
             }
 
+            double heightComment, heightRockDescription, verticalDistance;
+            if (!double.TryParse(txtCommentsHeight.Text, out heightComment) ||
+                !double.TryParse(txtRockDescriptionHeight.Text, out heightRockDescription) ||
+                !double.TryParse(txtdy.Text, out verticalDistance))
+            {
+                MessageBox.Show("Invalid height or distance value.", "Input error", MessageBoxButtons.OK);
+                return;
+            }
+
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.Filter = "AutoCad DXF|*.DXF";
             dlg.Title = "Export to DXF file";
@@ -821,13 +830,13 @@ namespace TunnDoc_Manager
             geologyInfo.QLayer = txtNameQ.Text;
             geologyInfo.ExportComments = chkComments.Checked;
             geologyInfo.CommentsLayer = txtNameComments.Text;
-            geologyInfo.HeightComment = double.Parse(txtCommentsHeight.Text);
+            geologyInfo.HeightComment = heightComment;
 
             geologyInfo.ExportRockDescription = chkRockDescription.Checked;
             geologyInfo.RockDescriptionLayer = txtNameRockDescription.Text;
-            geologyInfo.HeightRockDescription = double.Parse(txtRockDescriptionHeight.Text);
+            geologyInfo.HeightRockDescription = heightRockDescription;
 
-            geologyInfo.VerticalDistanceToDrawing =  double.Parse(txtdy.Text);
+            geologyInfo.VerticalDistanceToDrawing =  verticalDistance;
             geologyInfo.FromChainage = fromChainage;
             geologyInfo.ToChainage = toChainage;
 
