@@ -821,9 +821,9 @@ namespace TunnDoc_Manager
             outputpath = dlg.FileName;
 
             // Prepare the geology information
-            geologyInfo.JointLayer = NameJoint; // use dummy value at the moment to be sure we have something
-            geologyInfo.ZoneLayer = NameZone;
-            geologyInfo.StrikeDipLayer = NameStrikeDip;
+            geologyInfo.JointLayer = txtNameJoint.Text.Length>0 ? txtNameJoint.Text : NameJoint;
+            geologyInfo.ZoneLayer = txtNameZone.Text.Length>0 ? txtNameZone.Text : NameZone;
+            geologyInfo.StrikeDipLayer = txtNameStrikeDip.Text.Length>0 ? txtNameStrikeDip.Text : NameStrikeDip;
 
             geologyInfo.SingleLayer = chkSingleGeologyLayer.Checked;
             geologyInfo.ExportQ = chkQ.Checked;

@@ -404,12 +404,12 @@ namespace TunnDoc_Manager
 			}
 			outputpath = saveFileDialog.FileName;
 
-			// The stored defaults NameJoint, NameZone and NameStrikeDip are passed on, not the
-			// current text of the layer name boxes.
-			geologyInfo.JointLayer = NameJoint;
-			geologyInfo.ZoneLayer = NameZone;
-			geologyInfo.StrikeDipLayer = NameStrikeDip;
-			geologyInfo.SingleLayer = true;
+			// The current text of the layer name boxes is passed on; an empty box falls back to the
+			// stored defaults NameJoint, NameZone and NameStrikeDip.
+			geologyInfo.JointLayer = txtNameJoint.Text.Length>0 ? txtNameJoint.Text : NameJoint;
+			geologyInfo.ZoneLayer = txtNameZone.Text.Length>0 ? txtNameZone.Text : NameZone;
+			geologyInfo.StrikeDipLayer = txtNameStrikeDip.Text.Length>0 ? txtNameStrikeDip.Text : NameStrikeDip;
+			geologyInfo.SingleLayer = chkSingleGeologyLayer.Checked;
 
 			geologyInfo.ExportQ = chkQ.Checked;
 			geologyInfo.QLayer = txtNameQ.Text;
@@ -488,10 +488,10 @@ namespace TunnDoc_Manager
 			}
 			outputpath = saveFileDialog.FileName;
 
-			geologyInfo.JointLayer = NameJoint;
-			geologyInfo.ZoneLayer = NameZone;
-			geologyInfo.StrikeDipLayer = NameStrikeDip;
-			geologyInfo.SingleLayer = true;
+			geologyInfo.JointLayer = txtNameJoint.Text.Length>0 ? txtNameJoint.Text : NameJoint;
+			geologyInfo.ZoneLayer = txtNameZone.Text.Length>0 ? txtNameZone.Text : NameZone;
+			geologyInfo.StrikeDipLayer = txtNameStrikeDip.Text.Length>0 ? txtNameStrikeDip.Text : NameStrikeDip;
+			geologyInfo.SingleLayer = chkSingleGeologyLayer.Checked;
 
 			geologyInfo.ExportQ = chkQ.Checked;
 			geologyInfo.QLayer = txtNameQ.Text;
