@@ -257,7 +257,7 @@ namespace TunnDoc_Manager
 			}
 			aE.Reset();
 			aE.MoveNext();
-			s1 = (string)aE.Current;
+			s1 = lstGlobalRockList.Items[sel_ind].Text;
 			if ((sel_ind1 > 0) && (rbtnRockColor.Checked == true))
 			{
 				projectRockColor.Insert(0, s1);
