@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using TunnDoc;
 
 namespace TunnDocExport
@@ -182,12 +183,14 @@ namespace TunnDocExport
 
         /// <summary>
         /// Strings are wrapped in quotes, but quotes inside the text are not escaped. Numbers are
-        /// written with the current culture, so a decimal comma would split a field.
+        /// written with the invariant culture, so they always use a decimal point.
         /// </summary>
         private void Write(Object value)
         {
             if( value is string )
                 sw.Write("\"" + value + "\"");
+            else if (value is IFormattable && !(value is DateTime))
+                sw.Write(((IFormattable)value).ToString(null, CultureInfo.InvariantCulture));
             else
                 sw.Write(value);
         }

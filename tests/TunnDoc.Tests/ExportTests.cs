@@ -156,7 +156,17 @@ namespace TunnDoc.Tests
         public void CsvHasTheProjectLineHeadersAndOneRowPerChainage()
         {
             string path = Path.Combine(TestFolder.Create(), "t1.csv");
-            new CSVExport().Export(ReadTunnel(), path, "Fjellet", 15, 100);
+            // Under a culture with a decimal comma, SRF 2.5 still takes one field.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("nb-NO");
+            try
+            {
+                new CSVExport().Export(ReadTunnel(), path, "Fjellet", 15, 100);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
             string[] lines = File.ReadAllLines(path);
             Assert.Equal(4, lines.Length);
             Assert.Equal("\"Fjellet\"", lines[0]);
@@ -165,6 +175,7 @@ namespace TunnDoc.Tests
             Assert.Equal(20, first.Length);
             Assert.Equal(new[] { "\"T1\"", "15", "20", "\"Gneis\"", "12" }, first.Skip(2).Take(5));
             Assert.Equal("10", first[10]);
+            Assert.Equal("2.5", first[17]);
             Assert.Equal("\"geolog\"", first[19]);
             Assert.Equal(new[] { "80", "100" }, lines[3].Split(',').Skip(3).Take(2));
         }
