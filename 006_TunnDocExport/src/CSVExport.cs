@@ -76,7 +76,7 @@ namespace TunnDocExport
                     fromChainage = start;
                     toChainage = end;
                 }
-                else if (col.FromChainage > start && col.ToChainage > end && col.FromChainage < end)
+                else if (col.FromChainage >= start && col.ToChainage > end && col.FromChainage < end)
                 {
                     write = true;
                     fromChainage = col.FromChainage;

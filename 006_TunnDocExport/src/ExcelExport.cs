@@ -95,7 +95,7 @@ namespace TunnDocExport
                     fromChainage = start;
                     toChainage = end;
                 }
-                else if (pos.FromChainage > start && pos.ToChainage > end && pos.FromChainage < end)
+                else if (pos.FromChainage >= start && pos.ToChainage > end && pos.FromChainage < end)
                 {
                     write = true;
                     fromChainage = pos.FromChainage;

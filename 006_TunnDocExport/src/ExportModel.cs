@@ -897,7 +897,7 @@ namespace TunnDocExport
 				left = start;
 				right = end;
 			}
-            else if (chainage.FromChainage > start && chainage.ToChainage > end && chainage.FromChainage < end)
+            else if (chainage.FromChainage >= start && chainage.ToChainage > end && chainage.FromChainage < end)
 			{
 				middle = (chainage.FromChainage + end) / 2d;
 				draw = true;
@@ -983,7 +983,7 @@ namespace TunnDocExport
 					inStart = start;
 					inEnd = end;
 				}
-                else if (chainageTemp.FromChainage > start && chainageTemp.ToChainage > end && chainageTemp.FromChainage < end)
+                else if (chainageTemp.FromChainage >= start && chainageTemp.ToChainage > end && chainageTemp.FromChainage < end)
 				{
 					xStart = ((TunnDoc.Chainage)chainageTemp).FromChainage + 0.5;
 					draw = true;
@@ -1066,7 +1066,7 @@ namespace TunnDocExport
 					inStart = start;
 					inEnd = end;
 				}
-                else if (chainageTemp.FromChainage > start && chainageTemp.ToChainage > end && chainageTemp.FromChainage < end)
+                else if (chainageTemp.FromChainage >= start && chainageTemp.ToChainage > end && chainageTemp.FromChainage < end)
 				{
 					startpos = ((TunnDoc.Chainage)chainageTemp).FromChainage + 0.5;
 					draw = true;

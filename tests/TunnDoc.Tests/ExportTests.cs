@@ -150,6 +150,13 @@ namespace TunnDoc.Tests
             Assert.Equal(100, sheet.get_Range("E8", Type.Missing).Value);
             Assert.Equal("Granitt", sheet.get_Range("F8", Type.Missing).Value);
             Assert.Null(sheet.get_Range("D9", Type.Missing).Value);
+
+            // A window that starts where a chainage starts and ends inside it keeps that chainage.
+            export = new ExcelExport(false);
+            Assert.True(export.Export2Excel(ReadTunnel(), 80, 100));
+            sheet = Get<_Worksheet>(Get<TunnDoc2Excel.TunnDoc2Excel.TD2XL>(export, "excel"), "worksheet");
+            Assert.Equal(80, sheet.get_Range("D7", Type.Missing).Value);
+            Assert.Equal(100, sheet.get_Range("E7", Type.Missing).Value);
         }
 
         [Fact]
