@@ -94,8 +94,10 @@ namespace TunnDocExport
             toChainage = geologyInfo.ToChainage;
             geologyInfo.Scale = 500;
             DxfModel pageModel = new DxfModel();
-            // Created before any page is drawn. An exception later on leaves the stream open.
+            // Created before any page is drawn, and disposed when the export ends or throws.
             file = System.IO.File.Create(outputpath);
+            try
+            {
 
             //Opening the page.
             PdfExporter exporter = new PdfExporter(file);
@@ -172,6 +174,11 @@ namespace TunnDocExport
 
             //Closing the page
             exporter.EndDocument();
+            }
+            finally
+            {
+                file.Dispose();
+            }
         }
 
         /// <summary>
