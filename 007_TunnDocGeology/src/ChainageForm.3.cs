@@ -87,10 +87,10 @@ namespace TunnDocGeology
                 int from = Math.Abs(Int32.Parse(fromChainageTextBox.Text));
                 int to = Math.Abs(Int32.Parse(toChainageTextBox.Text));
 
-                // An equal pair also enters this branch. With the way box checked, from 200 and to
-                // 100 become from 100 and to 200 with reverse set true; from 100 and to 100 are
-                // swapped to the same values but still marked reverse.
-                if (from >= to)
+                // An equal pair enters this branch only when the default chainage length is not
+                // zero. With the way box checked, from 200 and to 100 become from 100 and to 200
+                // with reverse set true.
+                if (from > to || (from == to && defaultChainageLength != 0))
                 {
                     if (wayCheckBox.Checked)
                     {
@@ -388,9 +388,9 @@ namespace TunnDocGeology
                     MessageBox.Show("Wrong input.Check Max/Min values.", "Error", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     formMessageBox = false;
                 }
-                // The four values are copied without calling checkScale, so xyscale holds the raw
+                // The four values are passed through checkScale, so xyscale holds the scaled
                 // coordinates in the order sx, ex, sy, ey.
-                double[] xyscale = { sx, ex, sy, ey };
+                double[] xyscale = checkScale(sx, ex, sy, ey);
                 if (!(checkObservationCoordinates(xyscale[0], xyscale[1], xyscale[2], xyscale[3])))
                 {
                     formMessageBox = true;

@@ -238,7 +238,8 @@ namespace TunnDoc.Tests
                     Text(form, value[0] + "TextBox", value[1]);
                 Press(form, "saveButton");
                 Observation observation = form.currentObservation;
-                Assert.Equal(new[] { 12d, 16, 1, 3 }, new[] { observation.StartXCoordinate, observation.EndXCoordinate, observation.StartYCoordinate, observation.EndYCoordinate });
+                // The shorter Y span 1..3 is widened evenly to the X span of 4.
+                Assert.Equal(new[] { 12d, 16, 0, 4 }, new[] { observation.StartXCoordinate, observation.EndXCoordinate, observation.StartYCoordinate, observation.EndYCoordinate });
                 Assert.Equal(Get<ComboBox>(form, "positionComboBox").Items[1], observation.Position);
                 form.pages.SelectedIndex = 4;
                 Mouse(form, "drawPanel_MouseDown", 10, 10);
