@@ -54,7 +54,7 @@ namespace TunnDocGeology
                 // selection after its list is rebuilt.
                 srfChoiseComboBox.SelectedIndex = 0;
             }
-            else if (srfComboBox.SelectedIndex == observationPageIndex)
+            else if (srfComboBox.SelectedIndex == 10)
             {
                 srfChoiseComboBox.Items.Add("5");
                 srfChoiseComboBox.Items.Add("7");
@@ -170,7 +170,7 @@ namespace TunnDocGeology
             {
                 jnTextBox.Text = "15";
             }
-            else if (jnComboBox.SelectedIndex == observationPageIndex)
+            else if (jnComboBox.SelectedIndex == 10)
             {
                 jnTextBox.Text = "20";
             }
@@ -525,6 +525,8 @@ namespace TunnDocGeology
                             // When wayCheckBox is checked, the from and to fields are passed in
                             // reverse order. This keeps the range given to findChainage in the
                             // same order as when the box is unchecked.
+                            try
+                            {
                             if (wayCheckBox.Checked) pos = currentTunnel.chainageList.findChainage(
                                 int.Parse(toChainageTextBox.Text), int.Parse(fromChainageTextBox.Text));
                             else pos = currentTunnel.chainageList.findChainage(
@@ -539,6 +541,16 @@ namespace TunnDocGeology
                             else pos2 = currentTunnel.chainageList.findChainage(
                                 currentChainage, int.Parse(fromChainageTextBox.Text), 
                                 int.Parse(toChainageTextBox.Text));
+                            }
+                            catch (FormatException)
+                            {
+                                formMessageBox = true;
+                                MessageBox.Show("Chainage must be a number.",
+                                    "Info", MessageBoxButtons.OK, MessageBoxIcon.None,
+                                    MessageBoxDefaultButton.Button1);
+                                formMessageBox = false;
+                                return;
+                            }
 
                             if (pos != null)
                             {

@@ -75,23 +75,24 @@ namespace TunnDoc.Tests
         }
 
         [Fact]
-        public void ChainageOverlappingARegisteredOneIsRefused()
+        public void ChainageWithoutItsStartOrOverlappingARegisteredOneIsRefused()
         {
-            using (Dialogs dialogs = new Dialogs("OK", "OK"))
+            using (Dialogs dialogs = new Dialogs("OK", "OK", "OK"))
             {
                 ProjectForm projectForm;
                 ChainageForm form = Opened(out projectForm);
                 PickT1(form);
                 form.pages.SelectedIndex = 5;
                 Text(form, "employeeTextBox", "geolog");
-                Text(form, "fromChainageTextBox", "15");
                 Text(form, "toChainageTextBox", "25");
+                Press(form, "saveButton");
+                Text(form, "fromChainageTextBox", "15");
                 Press(form, "saveButton");
                 Assert.Equal(5, form.pages.SelectedIndex);
                 Text(form, "fromChainageTextBox", "20");
                 Press(form, "saveButton");
                 Assert.Equal(6, form.pages.SelectedIndex);
-                Assert.Equal(new[] { "Error: Chainage overlap with existing chainage 10 - 20", "Info: Choose values and save" }, dialogs.Seen);
+                Assert.Equal(new[] { "Info: Chainage must be a number.", "Error: Chainage overlap with existing chainage 10 - 20", "Info: Choose values and save" }, dialogs.Seen);
                 form.Close();
             }
         }
