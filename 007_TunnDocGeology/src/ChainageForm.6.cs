@@ -754,9 +754,9 @@ namespace TunnDocGeology
 				y1Label.ForeColor=System.Drawing.Color.Black;
 				if (drawzoom)
 				{
-					y3Label.Text=geometry.zoomData.endChainage+"-";
+					y1Label.Text=geometry.zoomData.endChainage+"-";
 					y2Label.Text=1*(geometry.zoomData.startChainage+geometry.zoomData.endChainage)/2d+"-";
-					y1Label.Text=geometry.zoomData.startChainage+"-";
+					y3Label.Text=geometry.zoomData.startChainage+"-";
 				}
 				x1Label.Text=position.Drawing.XCoordinate3;
 				x2Label.Text=position.Drawing.XCoordinate2;
