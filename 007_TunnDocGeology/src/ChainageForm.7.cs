@@ -411,7 +411,10 @@ namespace TunnDocGeology
 
                         // The coordinate list and the point list are indexed in parallel, so both
                         // must be replaced at the same position.
-                        this.currentSegment.Coordinate[currentPointIndex-1] = rasterCoordinate;
+                        if (currentPointIndex-1 < this.currentSegment.Coordinate.Count)
+                        {
+                            this.currentSegment.Coordinate[currentPointIndex-1] = rasterCoordinate;
+                        }
                         this.currentSegment.Points[currentPointIndex-1] = segmentPoint;
 
                         // Strike is derived from the last point, so it is recomputed only when the
