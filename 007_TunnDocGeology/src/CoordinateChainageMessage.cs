@@ -174,7 +174,7 @@ namespace TunnDocGeology
 			// changed.
 			CoordinatesForm coordinatesForm = new CoordinatesForm(projectForm);
 			coordinatesForm.Show();
-			this.Dispose(false);
+			this.Dispose();
 		}
 
 		private void chainageButton_Click(object sender, System.EventArgs e)
@@ -183,7 +183,7 @@ namespace TunnDocGeology
 			// project.
 			ChainageForm chainageForm = new ChainageForm(projectForm);
 			chainageForm.Show();
-			this.Dispose(false);
+			this.Dispose();
 		}
 
 		private void cancelButton_Click(object sender, System.EventArgs e)
