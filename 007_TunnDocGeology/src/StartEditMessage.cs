@@ -114,7 +114,7 @@ namespace TunnDocGeology
 		{
             CoordinateChainageMessage coordinateChainageMessage = new CoordinateChainageMessage(projectForm);
 			coordinateChainageMessage.Show();
-			Dispose(false);
+			Close();
 		}
 
 		private void editProjectButton_Click(object sender, EventArgs e)
