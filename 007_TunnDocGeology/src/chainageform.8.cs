@@ -339,7 +339,7 @@ namespace TunnDocGeology
 				{
 					currentChainage.Strikes.RemoveAt(currentChainage.Strikes.Count -1);
 				}
-				else if(lineTypeComboBox.SelectedIndex != -1 && currentTunnel.Drawing.Segments.Count != 0)
+				else if(lineTypeComboBox.SelectedIndex != -1 && lineTypeComboBox.SelectedIndex != 2 && currentTunnel.Drawing.Segments.Count != 0)
 				{
 					currentTunnel.Drawing.Segments.RemoveAt(currentTunnel.Drawing.Segments.Count -1);
 					segmentNo--;
@@ -372,7 +372,7 @@ namespace TunnDocGeology
 			
 			if(geometryList == null)
 			{
-				MessageBox.Show("Tunnel geometry list is null: " + tunnelGeoId);
+				tunnelTextBox.BackColor = Color.Turquoise;
 				return;
 			}
 

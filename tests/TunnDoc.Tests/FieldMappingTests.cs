@@ -209,6 +209,11 @@ namespace TunnDoc.Tests
                 Assert.Equal(120, ((StrikeDip)chainage.Strikes[strikes]).Strike);
                 Click(form, "undoDrawButton_Click");
                 Assert.Equal(strikes, chainage.Strikes.Count);
+                // Undo on the strike type takes the strikes only, and then nothing.
+                for (int i = 0; i <= strikes; i++)
+                    Click(form, "undoDrawButton_Click");
+                Assert.Empty(chainage.Strikes);
+                Assert.Equal(before + 2, segments.Count);
 
                 lineType.SelectedIndex = 0;
                 Click(form, "undoDrawButton_Click");
