@@ -159,7 +159,7 @@ namespace TunnDocGeology
 					// 100 gives 20*800/200/100 = 0.8, which truncates to 0.
 					factor=tempInt * currentTunnel.Drawing.DrawingPanelSize;
 					factor=factor/200;
-					if(geometry.zoomData!=null)
+					if(drawzoom)
 					{
 						factor=factor/(geometry.zoomData.endChainage-geometry.zoomData.startChainage);
 					}
@@ -317,7 +317,7 @@ namespace TunnDocGeology
 			double sa=this.Strike*Math.PI/180;
 
 			/*find the angle on the screen*/
-			sa=this.FindScreenAngle(currentTunnel, geometry, scrollChainage);
+			sa=this.FindScreenAngle(currentTunnel, geometry, scrollChainage, drawzoom);
 
 			double sa1=(90+this.Strike)*Math.PI/180; 
 			// This also replaces the value just computed. It is the perpendicular to the screen
@@ -633,8 +633,9 @@ namespace TunnDocGeology
 		///<param name="currentTunnel">the currently selected tunnel.</param> 
 		///<param name="geometry">A part of the tunnel we want to draw.</param>
 		///<param name="scrollChainage">the scrollchainage obj.</param>
+		///<param name="drawzoom">whether the zoomed part of the tunnel is drawn.</param>
 		///<returns>double.</returns>
-		private double FindScreenAngle(Tunnel currentTunnel, TunnelGeometryPart geometry, ScrollChainage scrollChainage)
+		private double FindScreenAngle(Tunnel currentTunnel, TunnelGeometryPart geometry, ScrollChainage scrollChainage, bool drawzoom)
 		{
 			double strike=0;/*the screen angle in radians*/
 			int endpoint=this.points.Count-1;
@@ -643,7 +644,7 @@ namespace TunnDocGeology
 			double fromChainage=scrollChainage.FromChainage;
 			double toChainage=scrollChainage.ToChainage;
 
-			if (geometry.zoomData!=null)
+			if (drawzoom)
 			{
 				maxDistanceRight=geometry.zoomData.maxDistanceRight;
 				maxDistanceLeft=geometry.zoomData.maxDistanceLeft;
@@ -716,7 +717,8 @@ namespace TunnDocGeology
 			}
 			// The midpoint is cached as the strike position. Once the position is locked,
 			// FindDrawingPosition reuses it instead of recomputing.
-			strikePosition=midPoint;
+			if (!this.strikePositionLocked)
+				strikePosition=midPoint;
 			return midPoint;
 		}
 		/// <summary>
