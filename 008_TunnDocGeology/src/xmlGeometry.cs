@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Globalization;
 using TunnDoc;
 
 namespace TunnDocGeology
@@ -39,7 +40,8 @@ namespace TunnDocGeology
                       // list; a tunnel with no matching ReferenceLine keeps whatever list it had
                       // before this call.
                       for(Tunnel t=tunnelList.firstTunnel; t!=null; t=t.nextTunnel)
-                          t.tunnelGeometryList.First.CalculateLocalCoordinates();
+                          if (t.tunnelGeometryList.First != null)
+                              t.tunnelGeometryList.First.CalculateLocalCoordinates();
                   }catch (FileNotFoundException e){
                       // With no Geometry.xml, each tunnel's existing list is registered instead,
                       // so tunnelGeometryListTunnels still holds one entry per tunnel.
@@ -183,10 +185,10 @@ namespace TunnDocGeology
             // find a space, or Substring throws on -1.
             text = text.Replace(",", ".");
             pos = text.IndexOf(" ");
-            tunnelGeometry.VLLeft.X = double.Parse(text.Substring(0, pos));
+            tunnelGeometry.VLLeft.X = double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
             text = text.Substring(pos + 1);
             pos = text.IndexOf(" ");
-            tunnelGeometry.VLLeft.Y = double.Parse(text.Substring(0, pos));
+            tunnelGeometry.VLLeft.Y = double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
         }
         //************************************************************************************
         private void readGeometryPointRightTag(TunnelGeometry tunnelGeometry)
@@ -214,10 +216,10 @@ namespace TunnDocGeology
             text = text.Trim();
             text = text.Replace(",", ".");
             pos = text.IndexOf(" ");
-            tunnelGeometry.VLRight.X = double.Parse(text.Substring(0, pos));
+            tunnelGeometry.VLRight.X = double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
             text = text.Substring(pos + 1);
             pos = text.IndexOf(" ");
-            tunnelGeometry.VLRight.Y = double.Parse(text.Substring(0, pos));
+            tunnelGeometry.VLRight.Y = double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
         }
         //************************************************************************************
         private void readGeometryCLTag(TunnelGeometry tunnelGeometry)
@@ -245,10 +247,10 @@ namespace TunnDocGeology
             text = text.Trim();
             text = text.Replace(",", ".");
             pos = text.IndexOf(" ");
-            tunnelGeometry.PointsCL.X = double.Parse(text.Substring(0, pos));
+            tunnelGeometry.PointsCL.X = double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
             text = text.Substring(pos + 1);
             pos = text.IndexOf(" ");
-            tunnelGeometry.PointsCL.Y = double.Parse(text.Substring(0, pos));
+            tunnelGeometry.PointsCL.Y = double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
         }
         //************************************************************************************
         private void readXmlFile2(TunnelGeometryList tunnelGeometryList)
@@ -478,8 +480,8 @@ namespace TunnDocGeology
             // Without a space IndexOf gives -1 and Substring throws.
             text = text.Replace(",", ".");
             pos = text.IndexOf(" ");
-            tunnelGeometry.VLLeft.X = Double.Parse(text.Substring(0, pos));
-            tunnelGeometry.VLLeft.Y = Double.Parse(text.Substring(pos + 1));
+            tunnelGeometry.VLLeft.X = Double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
+            tunnelGeometry.VLLeft.Y = Double.Parse(text.Substring(pos + 1), CultureInfo.InvariantCulture);
         }
         //************************************************************************************
         private void readGeometryPointRightTag2(TunnelGeometry tunnelGeometry) //Right end of Vault
@@ -500,8 +502,8 @@ namespace TunnDocGeology
             text = text.Trim();
             text = text.Replace(",", ".");
             pos = text.IndexOf(" ");
-            tunnelGeometry.VLRight.X = Double.Parse(text.Substring(0, pos));
-            tunnelGeometry.VLRight.Y = Double.Parse(text.Substring(pos + 1));
+            tunnelGeometry.VLRight.X = Double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
+            tunnelGeometry.VLRight.Y = Double.Parse(text.Substring(pos + 1), CultureInfo.InvariantCulture);
         }
         //************************************************************************************
         private void readGeometryCLTag2(TunnelGeometry tunnelGeometry)
@@ -522,8 +524,8 @@ namespace TunnDocGeology
             text = text.Trim();
             text = text.Replace(",", ".");
             pos = text.IndexOf(" ");
-            tunnelGeometry.PointsCL.X = Double.Parse(text.Substring(0, pos));
-            tunnelGeometry.PointsCL.Y = Double.Parse(text.Substring(pos + 1));
+            tunnelGeometry.PointsCL.X = Double.Parse(text.Substring(0, pos), CultureInfo.InvariantCulture);
+            tunnelGeometry.PointsCL.Y = Double.Parse(text.Substring(pos + 1), CultureInfo.InvariantCulture);
         }
         //************************************************************************************
         private void readGeometryPointLeftVL(TunnelGeometry tunnelGeometry) //Left end of Vault
@@ -544,7 +546,7 @@ namespace TunnDocGeology
             text = text.Replace(",", ".");
             // PointAL holds a single number, taken as X; Y is fixed at 0. Commas become dots so
             // "12,5" parses as 12.5.
-            tunnelGeometry.VLLeft.X = Double.Parse(text);
+            tunnelGeometry.VLLeft.X = Double.Parse(text, CultureInfo.InvariantCulture);
             tunnelGeometry.VLLeft.Y = 0;
         }
         //************************************************************************************
@@ -564,7 +566,7 @@ namespace TunnDocGeology
             // get coordinates
             text = text.Trim();
             text = text.Replace(",", ".");
-            tunnelGeometry.VLRight.X = Double.Parse(text);
+            tunnelGeometry.VLRight.X = Double.Parse(text, CultureInfo.InvariantCulture);
             tunnelGeometry.VLRight.Y = 0;
         }
         //************************************************************************************
@@ -585,7 +587,7 @@ namespace TunnDocGeology
             text = text.Trim();
             text = text.Replace(",", ".");
             // Base-line points carry only X; Y is fixed at 0.
-            tunnelGeometry.BLLeft.X = Double.Parse(text);
+            tunnelGeometry.BLLeft.X = Double.Parse(text, CultureInfo.InvariantCulture);
             tunnelGeometry.BLLeft.Y = 0;
         }
         //************************************************************************************
@@ -605,7 +607,7 @@ namespace TunnDocGeology
             // get coordinates
             text = text.Trim();
             text = text.Replace(",", ".");
-            tunnelGeometry.BLRight.X = Double.Parse(text);
+            tunnelGeometry.BLRight.X = Double.Parse(text, CultureInfo.InvariantCulture);
             tunnelGeometry.BLRight.Y = 0;
         }
         //************************************************************************************
