@@ -34,7 +34,7 @@ namespace TunnDocSecuring
 		/// <summary>
 		/// Each file is deleted first because the writers open with FileMode.Append; without the
 		/// delete, every save would add a second copy of the records. userclasses.td is read by
-		/// ReadSecuring but never written here.
+		/// ReadSecuring and written here.
 		/// </summary>
 		public void WriteSecuring(SecuringTunnel securingTunnel, String path)
 		{
@@ -47,6 +47,10 @@ namespace TunnDocSecuring
 			filename = System.IO.Path.Combine(path, "tunnelclasses.td");
 			File.Delete(filename);
 			WriteTunnelSecuringClasses(securingTunnel.SecuringClasses.First, filename);
+
+			filename = System.IO.Path.Combine(path, "userclasses.td");
+			File.Delete(filename);
+			WriteUserdefinedSecuringClasses(securingTunnel.UserdefinedSecuringClasses, filename);
 
 			filename = System.IO.Path.Combine(path, "suppsec.td");
 			File.Delete(filename);
