@@ -74,6 +74,7 @@ namespace TunnDocSecuring
             this.yEnd = yEnd;
             this.dyEnd = dyEnd;
 
+            g.TranslateTransform(x, 0);
             g.DrawRectangle(pen, 0, yStart, width, height);
 
             // IDs 1 and 5 share the same slopes, as do 3 and 4.
@@ -113,6 +114,7 @@ namespace TunnDocSecuring
                 a2 = 1;
                 Draw(g);
             }
+            g.TranslateTransform(-x, 0);
         }
 
         /// <summary>
@@ -139,7 +141,7 @@ namespace TunnDocSecuring
             }
             else if (a1 < 0)
             {
-                xEnd = xMax;
+                xEnd = xMax / 2;
                 for (yStart = yMin; yStart < yMax; yStart += dy)
                 {
                     g.DrawLine(pen, xStart, yStart, xEnd, yStart);
@@ -168,7 +170,7 @@ namespace TunnDocSecuring
                 yStart = yMin;
                 yEnd = yMax;
 
-                for (xStart = 0; xStart < xMax; xStart += dx)
+                for (xStart = 0; xStart < xMax / 2; xStart += dx)
                 {
                     g.DrawLine(pen, xStart, yStart, xStart, yEnd);
                 }
