@@ -148,7 +148,7 @@ namespace TunnDocSecuring
 					barHeight = parameter * currentTunnel.Drawing.DrawingPanelSize;
 					barHeight /= 200d;
 
-					if(geometry.zoomData != null)
+					if(drawzoom)
 					{
 						barHeight /= geometry.zoomData.endChainage - geometry.zoomData.startChainage;
 					}
