@@ -44,9 +44,7 @@ namespace TunnDocSecuring
 		}
 
 		/// <summary>
-		/// This overload ignores all its arguments and leaves projectBolts, availableBolts and
-		/// supplementarySecuringMethods null, so ReadSecuring and WriteSecuring would throw on an
-		/// instance built this way.
+		/// This overload ignores all its arguments.
 		/// </summary>
 		public SecuringTunnel(String tunnelNumber,String projectId,
 			double leftWallLength, double rightWallLength, double roofWidth,
@@ -56,6 +54,9 @@ namespace TunnDocSecuring
 			tunnelSecuringClasses = new TunnelSecuringClassList();
 			projectSecuringClasses = new ArrayList();
 			systematicBolting = new BoltSystematicList();
+			projectBolts = new ArrayList();
+			availableBolts = new ArrayList();
+			supplementarySecuringMethods = new SecuringMethod();
 		}
 
 		public SecuringDrawing Drawing 
@@ -89,13 +90,12 @@ namespace TunnDocSecuring
 		}
 
 		/// <summary>
-		/// The setter appends the assigned value as one element instead of replacing the list, so
-		/// assigning an ArrayList nests it inside the existing one.
+		/// The setter replaces the list with the assigned value.
 		/// </summary>
 		public ArrayList UserdefinedSecuringClasses
 		{
 			get { return projectSecuringClasses; }
-			set { projectSecuringClasses.Add(value); }
+			set { projectSecuringClasses = value; }
 		}
 
 		public BoltSystematicList SystematicBolting
