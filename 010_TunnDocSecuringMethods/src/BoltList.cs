@@ -89,6 +89,7 @@ namespace TunnDocSecuringMethods
                 }
                 else                
                     firstBolt = bolt.GetNextBolt;
+                bolt.SetNextBolt = null;
                 amount--;
                 return true;
             }
@@ -104,6 +105,7 @@ namespace TunnDocSecuringMethods
                     if (bolt == lastBolt)
                         lastBolt = previousBolt;
                     amount--;
+                    bolt.SetNextBolt = null;
                     bolt = null;
                     return true;
                 }
