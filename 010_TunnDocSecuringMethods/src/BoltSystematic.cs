@@ -79,15 +79,15 @@ namespace TunnDocSecuringMethods
             this.extensionRight = extensionRight;
             //Corners of the outline of the systematic bolt element
             pkt1[0] = fromChainage;
-            // Corner 2 takes the left end value, corner 3 the right start value and corner 4 the
-            // right end value, which does not follow the order of the parameter names.
+            // Corner 2 takes the left end value, corner 3 the right end value and corner 4 the
+            // right start value, matching the chainage of each corner.
             pkt1[1] = extensionLeftStart;
             pkt2[0] = toChainage;
             pkt2[1] = extensionLeftEnd;
             pkt3[0] = toChainage;
-            pkt3[1] = extensionRightStart;
+            pkt3[1] = extensionRightEnd;
             pkt4[0] = fromChainage;
-            pkt4[1] = extensionRightEnd;
+            pkt4[1] = extensionRightStart;
             this.bolt = bolt;
             this.next = null;
         }
