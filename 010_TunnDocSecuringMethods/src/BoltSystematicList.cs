@@ -87,9 +87,9 @@ namespace TunnDocSecuringMethods
                 // 10 to 20 therefore does not clash with a new one for 20 to 30.
                 if (fromChainage >= b.FromChainage && fromChainage < b.ToChainage)
                     temp = true;
-                // A search range that fully encloses an element matches neither of these tests, so
-                // such an element is not reported.
-                if (toChainage > b.FromChainage && toChainage < b.ToChainage)
+                // A search range that overlaps an element anywhere, including one that fully
+                // encloses it, is caught by this test.
+                if (toChainage > b.FromChainage && fromChainage < b.ToChainage)
                     temp = true;
                 if (temp)
                     return b;
