@@ -40,8 +40,11 @@ namespace TunnDocSecuringMethods
 		/// <param name="concrete">Reference to the new concrete</param>
 		public void AddConcrete(Concrete concrete)
 		{
-			// This replaces the current link, so anything linked after this concrete is dropped.
-			nextConcrete = concrete;
+			// Walk to the last concrete in the list and link the new one there.
+			Concrete last = this;
+			while (last.nextConcrete != null)
+				last = last.nextConcrete;
+			last.nextConcrete = concrete;
 		}
 
         /// <summary>
