@@ -162,7 +162,7 @@ namespace TunnDocSecuringMethods
                         tunnelSecuringClass.Q = tempSecur.Q;
                         ant++;
                     }
-                    else
+                    else if (tempSecur.FromChainage < tunnelSecuringClass.FromChainage && tunnelSecuringClass.ToChainage < tempSecur.ToChainage)
                     {
                         // When the new span lies inside an old one, the old element is split
                         // around it. Old 0 to 50 with new 20 to 30 gives 0 to 20, then the new 20
