@@ -761,7 +761,7 @@ namespace TunnDocGeology
                 jaChoiseComboBox.Items.Add("10");
                 jaChoiseComboBox.SelectedIndex = 0;
             }
-            else if (jaComboBox.SelectedIndex == observationPageIndex)
+            else if (jaComboBox.SelectedIndex == 10)
             {
                 jaTextBox.Text = "12";
             }

@@ -886,12 +886,10 @@ namespace TunnDocGeology
 		private void typeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// With exactly 60 items only the defaults are present. Selecting one of the listed
-			// indices clears the selection, so those entries cannot be chosen. The blocked set
-			// includes observationPageIndex, so changing that page index also changes which rock
-			// type is blocked.
+			// indices clears the selection, so those entries cannot be chosen.
 			if(typeComboBox.Items.Count == 60) //number of default rock types
 			{
-				if(typeComboBox.SelectedIndex == 0 || typeComboBox.SelectedIndex == 1 || typeComboBox.SelectedIndex == observationPageIndex || typeComboBox.SelectedIndex == 27 || typeComboBox.SelectedIndex == 42)
+				if(typeComboBox.SelectedIndex == 0 || typeComboBox.SelectedIndex == 1 || typeComboBox.SelectedIndex == 10 || typeComboBox.SelectedIndex == 27 || typeComboBox.SelectedIndex == 42)
 				{
 					typeComboBox.SelectedIndex = -1;
 				}
@@ -900,9 +898,9 @@ namespace TunnDocGeology
 			{
 				// Every user-defined value sits in front of the defaults, so the blocked default
 				// indices move down by this difference. For example, with 62 items the blocked
-				// indices are 2, 3, 2 + observationPageIndex, 29 and 44.
+				// indices are 2, 3, 12, 29 and 44.
 				int difference = typeComboBox.Items.Count - 60;
-				if(typeComboBox.SelectedIndex == difference || typeComboBox.SelectedIndex == difference+1 || typeComboBox.SelectedIndex == difference+observationPageIndex || typeComboBox.SelectedIndex == difference+27 || typeComboBox.SelectedIndex == difference+42)
+				if(typeComboBox.SelectedIndex == difference || typeComboBox.SelectedIndex == difference+1 || typeComboBox.SelectedIndex == difference+10 || typeComboBox.SelectedIndex == difference+27 || typeComboBox.SelectedIndex == difference+42)
 				{
 					typeComboBox.SelectedIndex = -1;
 				}

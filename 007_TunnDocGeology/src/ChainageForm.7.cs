@@ -106,7 +106,7 @@ namespace TunnDocGeology
             Graphics gfx = e.Graphics;
             // The message box is laid out at half the panel height, and its width is kept just
             // inside the panel edge.
-            RectangleF footerSquare = new Rectangle(observationPageIndex, drawPanel.Height / 2, drawPanel.Width-11, 20);
+            RectangleF footerSquare = new Rectangle(10, drawPanel.Height / 2, drawPanel.Width-11, 20);
             SolidBrush footerBrush = new SolidBrush(Color.Black);
             Font footerFont = new Font(FontFamily.GenericSerif, 12, FontStyle.Bold);
             pencil.Color = Color.Black;
@@ -121,7 +121,7 @@ namespace TunnDocGeology
         private void drawNoTunnel(PaintEventArgs e)
         {
             Graphics gfx = e.Graphics;
-            RectangleF footerSquare = new Rectangle(observationPageIndex, drawPanel.Height / 2, drawPanel.Width-11, 20);
+            RectangleF footerSquare = new Rectangle(10, drawPanel.Height / 2, drawPanel.Width-11, 20);
             SolidBrush footerBrush = new SolidBrush(Color.Black);
             Font footerFont = new Font(FontFamily.GenericSerif, 12, FontStyle.Bold);
             pencil.Color = Color.Black;
@@ -603,8 +603,8 @@ namespace TunnDocGeology
                 int LowerY = e.Y;
 
                 // Check that you have drawn a realistic area (not just a click)
-                if (Math.Abs(geometryzoom1.zoomData.UpperX - geometryzoom1.zoomData.LowerX) < observationPageIndex ||
-                    Math.Abs(geometryzoom1.zoomData.UpperY - geometryzoom1.zoomData.LowerY) < observationPageIndex)
+                if (Math.Abs(geometryzoom1.zoomData.UpperX - geometryzoom1.zoomData.LowerX) < 10 ||
+                    Math.Abs(geometryzoom1.zoomData.UpperY - geometryzoom1.zoomData.LowerY) < 10)
                 {
                     geometryzoom1.zoomData.LowerY = 0;
                     return;

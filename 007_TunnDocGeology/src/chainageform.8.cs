@@ -962,8 +962,8 @@ namespace TunnDocGeology
 		private void jaComboBox_GotFocus(object sender, System.EventArgs e)
 		{
 			jaComboBox.Width = valuesPage.Width - jaComboBox.Left;
-			// Unlike the other combos, this one also moves to observationPageIndex while focused.
-			jaComboBox.Left = observationPageIndex;
+			// Unlike the other combos, this one also moves to the left edge while focused.
+			jaComboBox.Left = 10;
 		}
 
 		private void jwComboBox_GotFocus(object sender, System.EventArgs e)
@@ -974,7 +974,7 @@ namespace TunnDocGeology
 		private void srfComboBox_GotFocus(object sender, System.EventArgs e)
 		{
 			srfComboBox.Width = valuesPage.Width - srfComboBox.Left ;
-			srfComboBox.Left = observationPageIndex;
+			srfComboBox.Left = 10;
 		}
 
 		private void rqdComboBox_LostFocus(object sender, System.EventArgs e)
