@@ -161,7 +161,7 @@ namespace TunnDocGeology
 					currentTunnel.Drawing.initializeChainageLabels(scrollChainage.FromChainage, scrollChainage.ToChainage, currentTunnel);
 					// This switches to the tab at index 4, so it depends on the order of the
 					// pages.
-					pages.SelectedIndex = 4;
+					pages.SelectedIndex = drawingPageIndex;
 				}
 				else
 				{
@@ -208,7 +208,7 @@ namespace TunnDocGeology
 				this.currentChainage = null;
 				this.currentObservation = null;
 				this.emptyTunnel();
-				pages.SelectedIndex = 0;
+				pages.SelectedIndex = showTunnelPageIndex;
 				tunnelList();
 			}
 			else

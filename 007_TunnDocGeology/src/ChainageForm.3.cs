@@ -29,7 +29,7 @@ namespace TunnDocGeology
                 formMessageBox = true;
                 MessageBox.Show("Choose a Tunnel to work with.", "Error", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                 formMessageBox = false;
-                pages.SelectedIndex = 0;
+                pages.SelectedIndex = showTunnelPageIndex;
                 return;
             }
             try
@@ -104,7 +104,7 @@ namespace TunnDocGeology
                         formMessageBox = true;
                         MessageBox.Show("To Chainage must be grater than From Chainage", "Error", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                         formMessageBox = false;
-                        pages.SelectedIndex = 5;
+                        pages.SelectedIndex = chainagePageIndex;
                         return;
                     }
                 }
@@ -117,7 +117,7 @@ namespace TunnDocGeology
                         formMessageBox = true;
                         MessageBox.Show("To Chainage and From Chainage must be equals.", "Error", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                         formMessageBox = false;
-                        pages.SelectedIndex = 5;
+                        pages.SelectedIndex = chainagePageIndex;
                         return;
                     }
                 }
@@ -162,7 +162,7 @@ namespace TunnDocGeology
                             currentTunnel.Drawing = new TunnDoc.Drawing();
                         }
                        currentTunnel.Drawing.initializeChainageLabels(currentChainage.FromChainage, currentChainage.ToChainage, currentTunnel);
-                       this.pages.SelectedIndex = 7;
+                       this.pages.SelectedIndex = rockPageIndex;
                         // The text is appended, not assigned, so each successful save adds the
                         // note to rockLabel again.
                         rockLabel.Text += " Values are not saved";
@@ -170,7 +170,7 @@ namespace TunnDocGeology
                     }
                     else
                     {
-                        pages.SelectedIndex = 5;
+                        pages.SelectedIndex = chainagePageIndex;
                         formMessageBox = true;
                         MessageBox.Show(res, "Error", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                         formMessageBox = false;
@@ -334,7 +334,7 @@ namespace TunnDocGeology
                 // chainage. The form then returns to the tunnel page and its fields are emptied.
                 currentChainage = null;
                 currentObservation = null;
-                pages.SelectedIndex = 1;
+                pages.SelectedIndex = tunnelDetailsPageIndex;
                 showTunnelDetails();
                 emptyChainage();
                 emptyValues();
@@ -369,7 +369,7 @@ namespace TunnDocGeology
             {
                 formMessageBox = true;
                 MessageBox.Show("Choose a Chainage to work with first.", "Only for Chainages", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
-                pages.SelectedIndex = 1;
+                pages.SelectedIndex = tunnelDetailsPageIndex;
                 formMessageBox = false;
                 return;
             }
@@ -415,7 +415,7 @@ namespace TunnDocGeology
                         // tunnel's Drawing.
                         currentObservation.Drawing = new TunnDoc.Drawing();
                         currentObservation.Drawing.initializeObservationLabels(currentObservation, currentTunnel);
-                        pages.SelectedIndex = 7;
+                        pages.SelectedIndex = rockPageIndex;
                         emptyChainage();
                         emptyValues();
                         emptyRock();
@@ -428,7 +428,7 @@ namespace TunnDocGeology
                         // user can see which values to change.
                         fromChainageTextBox.BackColor = Color.Turquoise;
                         toChainageTextBox.BackColor = Color.Turquoise;
-                        pages.SelectedIndex = 5;
+                        pages.SelectedIndex = chainagePageIndex;
                         formMessageBox = true;
                         MessageBox.Show(res + " Please try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                         formMessageBox = false;
@@ -497,7 +497,7 @@ namespace TunnDocGeology
                 formMessageBox = false;
                 currentChainage.deleteObservation(currentObservation);
                 currentObservation = null;
-                pages.SelectedIndex = 2;
+                pages.SelectedIndex = chainageDetailPageIndex;
                 obsTextBox.Text = "";
                 emptyChainage();
                 emptyValues();
@@ -592,7 +592,7 @@ namespace TunnDocGeology
             formMessageBox = true;
             MessageBox.Show("You need to choose a observation first.", "Info", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
             formMessageBox = false;
-            pages.SelectedIndex = 2;
+            pages.SelectedIndex = chainageDetailPageIndex;
         }
 
 
@@ -668,7 +668,7 @@ namespace TunnDocGeology
             {
                 formMessageBox = true;
                 MessageBox.Show("Invalid RQD input", "Error", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
-                pages.SelectedIndex = 6;
+                pages.SelectedIndex = valuesPageIndex;
                 rqdTextBox.BackColor = Color.MediumTurquoise;
                 formMessageBox = false;
                 return false;

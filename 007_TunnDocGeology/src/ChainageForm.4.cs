@@ -324,7 +324,7 @@ namespace TunnDocGeology
                     MessageBox.Show("You must choose Observation for this photo", 
                         "Info", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     // Switches to the page where an observation can be chosen.
-                    pages.SelectedIndex = 2;
+                    pages.SelectedIndex = chainageDetailPageIndex;
                     formMessageBox = false;
                     return;
                 }
@@ -338,7 +338,7 @@ namespace TunnDocGeology
                     MessageBox.Show("You must choose Chainage for this photo", "Info", 
                         MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     // Switches to the page where a chainage can be chosen.
-                    pages.SelectedIndex = 5;
+                    pages.SelectedIndex = chainagePageIndex;
                     formMessageBox = false;
                     return;
                 }
@@ -470,35 +470,35 @@ namespace TunnDocGeology
                 // Info-edit save is a two-step flow. Page 6 saves the chainage and moves on to
                 // page 7, and page 7 saves the rock values, ends editing, reloads both pages and
                 // returns to the drawing page 4.
-                if (editinfo && pages.SelectedIndex == 6)
+                if (editinfo && pages.SelectedIndex == valuesPageIndex)
                 {
                     // A pending error in the values input blocks the save.
                     if (inputErrorQ) return;
                     saveChainage();
-                    editinfopage = 7;
-                    pages.SelectedIndex = 7;
+                    editinfopage = rockPageIndex;
+                    pages.SelectedIndex = rockPageIndex;
                     return;
                 }
-                if (editinfo && pages.SelectedIndex == 7)
+                if (editinfo && pages.SelectedIndex == rockPageIndex)
                 {
                     saveRockValues();
                     editinfo = false;
                     editinfopage = -1;
                     editValues(currentChainage);
                     editRock(currentChainage);
-                    pages.SelectedIndex = 4;
+                    pages.SelectedIndex = drawingPageIndex;
                     return;
                 }
-                if (pages.SelectedIndex == 8)
+                if (pages.SelectedIndex == photoPageIndex)
                 {
                     savePhoto();
                     return;
                 }
-                if (pages.SelectedIndex == 3)
+                if (pages.SelectedIndex == tunnelPageIndex)
                 {
                     saveTunnel();
                 }
-                else if (pages.SelectedIndex == 5 || pages.SelectedIndex == 6)
+                else if (pages.SelectedIndex == chainagePageIndex || pages.SelectedIndex == valuesPageIndex)
                 {
                     // Saves from the chainage page (5) and the values page (6) are only checked
                     // here when no info edit is running, because that case returned above.
@@ -515,7 +515,7 @@ namespace TunnDocGeology
                     // On page 5, a chainage save first checks for overlap. When no chainage
                     // matches, the user is sent to the values page, and the actual save happens
                     // later when saving from page 6.
-                    if (pages.SelectedIndex == 5)
+                    if (pages.SelectedIndex == chainagePageIndex)
                     {
                         if (!observationCheckBox.Checked)
                         {
@@ -587,7 +587,7 @@ namespace TunnDocGeology
                             {
                                 valuesLabel.Text = "Values are not saved !!";
                                 valuesLabel.BackColor = Color.Red;
-                                pages.SelectedIndex = 6;
+                                pages.SelectedIndex = valuesPageIndex;
                                 // Clearing the current chainage makes the later save from page 6
                                 // create a new chainage instead of updating the old one.
                                 currentChainage = null;
@@ -610,13 +610,13 @@ namespace TunnDocGeology
 
                     if (areChainageFieldsEmpty()) 
                     {
-                        pages.SelectedIndex = 5;
+                        pages.SelectedIndex = chainagePageIndex;
                         return;
                     }
 
                     if (areValuesFieldsEmpty())
                     {
-                        pages.SelectedIndex = 6;
+                        pages.SelectedIndex = valuesPageIndex;
                         formMessageBox = true;
                         MessageBox.Show("Choose values and save", "Info", MessageBoxButtons.OK,
                             MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
@@ -660,7 +660,7 @@ namespace TunnDocGeology
                             // accepts any position text.
                             if (positionComboBox.SelectedIndex == -1)
                             {
-                                pages.SelectedIndex = 5;
+                                pages.SelectedIndex = chainagePageIndex;
                                 formMessageBox = true;
                                 MessageBox.Show("Missing position.", "Error", MessageBoxButtons.OK,
                                     MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
@@ -722,23 +722,23 @@ namespace TunnDocGeology
                     } 
                     return;
                 }
-                else if (pages.SelectedIndex == 7)
+                else if (pages.SelectedIndex == rockPageIndex)
                 {
                     // The page changes to the drawing page only when saveRockValues reports
                     // success.
-                    if (saveRockValues()) pages.SelectedIndex = 4;
+                    if (saveRockValues()) pages.SelectedIndex = drawingPageIndex;
                     return;
                 }
             }
 
             if (updateButton == e.Button)
             {
-                if (pages.SelectedIndex == 3)
+                if (pages.SelectedIndex == tunnelPageIndex)
                 {
                     updateTunnel();
                     return;
                 }
-                else if (pages.SelectedIndex == 7)
+                else if (pages.SelectedIndex == rockPageIndex)
                 {
                     // Unlike the save button, the update button shows its confirmation whatever
                     // saveRockValues returns.
@@ -769,12 +769,12 @@ namespace TunnDocGeology
                 // Erase has a different meaning on each page. It deletes a tunnel on pages 0 and
                 // 1, a photo on page 8, a chainage on page 2, an observation on the observation
                 // page, and the selected element on the drawing page.
-                if (pages.SelectedIndex == 0 || pages.SelectedIndex == 1)
+                if (pages.SelectedIndex == showTunnelPageIndex || pages.SelectedIndex == tunnelDetailsPageIndex)
                 {
                     deleteTunnel();
                     return;
                 }
-                else if (pages.SelectedIndex == 8)
+                else if (pages.SelectedIndex == photoPageIndex)
                 {
                     if (observationCheckBox.Checked)
                     {
@@ -785,7 +785,7 @@ namespace TunnDocGeology
                                 "Info", MessageBoxButtons.OK, MessageBoxIcon.None,
                                 MessageBoxDefaultButton.Button1);
                             formMessageBox = false;
-                            pages.SelectedIndex = 2;
+                            pages.SelectedIndex = chainageDetailPageIndex;
                             return;
                         }
                         else
@@ -803,7 +803,7 @@ namespace TunnDocGeology
                                 "Info", MessageBoxButtons.OK, MessageBoxIcon.None,
                                 MessageBoxDefaultButton.Button1);
                             formMessageBox = false;
-                            pages.SelectedIndex = 1;
+                            pages.SelectedIndex = tunnelDetailsPageIndex;
                             return;
                         }
                         else
@@ -813,7 +813,7 @@ namespace TunnDocGeology
                         }
                     }
                 }
-                else if (pages.SelectedIndex == 2)
+                else if (pages.SelectedIndex == chainageDetailPageIndex)
                 {
                     deleteChainage();
                     return;
@@ -823,7 +823,7 @@ namespace TunnDocGeology
                     deleteObservation();
                     return;
                 }
-                else if (pages.SelectedIndex == 4)
+                else if (pages.SelectedIndex == drawingPageIndex)
                 {
                     // On page 4, a press with nothing selected leaves deleteobject set, so the
                     // next non-erase button press cancels it.
@@ -857,7 +857,7 @@ namespace TunnDocGeology
             {
                 // Reloads the stored fields of the current chainage into whichever page is
                 // showing.
-                if (pages.SelectedIndex == 3 && currentTunnel == null)
+                if (pages.SelectedIndex == tunnelPageIndex && currentTunnel == null)
                 {
                     formMessageBox = true;
                     MessageBox.Show("No values avalable for Tunnel.", "Info", MessageBoxButtons.OK,
@@ -875,19 +875,19 @@ namespace TunnDocGeology
                     return;
                 }
 
-                if (pages.SelectedIndex == 5)
+                if (pages.SelectedIndex == chainagePageIndex)
                 {
                     employeeTextBox.Text = currentChainage.Employee;
                     chainageDescriptionTextBox.Text = currentChainage.Notes;
 
                     return;
                 }
-                if (pages.SelectedIndex == 6)
+                if (pages.SelectedIndex == valuesPageIndex)
                 {
                     editValues(currentChainage);
                     return;
                 }
-                if (pages.SelectedIndex == 7)
+                if (pages.SelectedIndex == rockPageIndex)
                 {
                     editRock(currentChainage);
                     return;
@@ -897,32 +897,32 @@ namespace TunnDocGeology
             else if (clearFormButton == e.Button)
             {
                 // Page 3 is not listed again below, so there is no return after this call.
-                if (pages.SelectedIndex == 3)
+                if (pages.SelectedIndex == tunnelPageIndex)
                 {
                     emptyTunnel();
                 }
-                if (pages.SelectedIndex == 5)
+                if (pages.SelectedIndex == chainagePageIndex)
                 {
                     if (observationCheckBox.Checked) positionComboBox.SelectedIndex = -1;
                     emptyChainage();
                     return;
                 }
-                if (pages.SelectedIndex == 6)
+                if (pages.SelectedIndex == valuesPageIndex)
                 {
                     emptyValues();
                     return;
                 }
-                if (pages.SelectedIndex == 7)
+                if (pages.SelectedIndex == rockPageIndex)
                 {
                     emptyRock();
                     return;
                 }
-                if (pages.SelectedIndex == 8)
+                if (pages.SelectedIndex == photoPageIndex)
                 {
                     photoNameTextBox.Text = "";
                     return;
                 }
-                if (pages.SelectedIndex == 4)
+                if (pages.SelectedIndex == drawingPageIndex)
                 {
                     if (observationCheckBox.Checked)
                     {
@@ -1021,8 +1021,8 @@ namespace TunnDocGeology
                     selectElement = false;
                     elementSelected = false;
                     editinfo = true;
-                    editinfopage = 6;
-                    pages.SelectedIndex = 6;
+                    editinfopage = valuesPageIndex;
+                    pages.SelectedIndex = valuesPageIndex;
                 }
             }
 

@@ -81,7 +81,7 @@ namespace TunnDocGeology
 
 				// Page 6 shows the values of the selected segment and leaves the fields empty when
 				// the segment has no info.
-				if(pages.SelectedIndex == 6)
+				if(pages.SelectedIndex == valuesPageIndex)
 				{
 					if(currentSegment.SegmentInfo == null)
 					{
@@ -94,7 +94,7 @@ namespace TunnDocGeology
 					editValues(currentSegment.SegmentInfo);
 					return;
 				}
-				if(pages.SelectedIndex == 7)
+				if(pages.SelectedIndex == rockPageIndex)
 				{
 					// A segment without info cannot show rock data, so edit mode is dropped and
 					// the drawing page (4) is shown again.
@@ -112,14 +112,14 @@ namespace TunnDocGeology
 						elementSelected = false;
 						// Setting SelectedIndex raises this handler again, now with editinfo
 						// false, so the page 4 branch runs.
-						pages.SelectedIndex = 4;
+						pages.SelectedIndex = drawingPageIndex;
 						return;
 					}
 				}
 			}
 		
 				// Tunnel Photo
-			else if ( pages.SelectedIndex == 8 ) 
+			else if ( pages.SelectedIndex == photoPageIndex ) 
 			{
 				saveButton.Visible = true;
 				clearFormButton.Visible = true;
@@ -144,7 +144,7 @@ namespace TunnDocGeology
 				}
 
 			}
-			else if ( pages.SelectedIndex == 5 ) 
+			else if ( pages.SelectedIndex == chainagePageIndex ) 
 			{
 				saveButton.Visible = true;
 				clearFormButton.Visible = true;
@@ -168,15 +168,15 @@ namespace TunnDocGeology
 					}
 				}
 			}
-			else if(pages.SelectedIndex == 0)
+			else if(pages.SelectedIndex == showTunnelPageIndex)
 			{
 				tunnelList();
 			}
-			else if(pages.SelectedIndex == 1)
+			else if(pages.SelectedIndex == tunnelDetailsPageIndex)
 			{
 				showTunnelDetails();
 			}
-			else if(pages.SelectedIndex == 2)
+			else if(pages.SelectedIndex == chainageDetailPageIndex)
 			{
 				showChainageDetails();
 			}
@@ -184,7 +184,7 @@ namespace TunnDocGeology
 			{
 				showObservationDetails();
 			}
-			else if(pages.SelectedIndex == 6)
+			else if(pages.SelectedIndex == valuesPageIndex)
 			{
 				saveButton.Visible = true;
 				clearFormButton.Visible = true;
@@ -203,7 +203,7 @@ namespace TunnDocGeology
 					}
 				}
 			}
-			else if(pages.SelectedIndex == 7)
+			else if(pages.SelectedIndex == rockPageIndex)
 			{
 				saveButton.Visible = true;
 				clearFormButton.Visible = true;
@@ -231,7 +231,7 @@ namespace TunnDocGeology
 
 				unCheckRadioButtons();
 			}
-			else if(pages.SelectedIndex == 4)
+			else if(pages.SelectedIndex == drawingPageIndex)
 			{
 				toolButton.Visible = true;
 				selectButton.Visible = true;
@@ -322,7 +322,7 @@ namespace TunnDocGeology
 					drawingLabels(currentObservation);				
 				}
 			}
-			else if(pages.SelectedIndex == 3)
+			else if(pages.SelectedIndex == tunnelPageIndex)
 			{
 				saveButton.Visible = true;
 				clearFormButton.Visible = true;
@@ -342,7 +342,7 @@ namespace TunnDocGeology
 					}
 				}
 			}
-			else if(pages.SelectedIndex == 9)
+			else if(pages.SelectedIndex == rqdCalculatorPageIndex)
 			{
 				eraseButton.Visible = false;
 				jointSetComboBox.SelectedIndex = -1;
@@ -418,7 +418,7 @@ namespace TunnDocGeology
 
 						editTunnel();
 
-						pages.SelectedIndex = 1;
+						pages.SelectedIndex = tunnelDetailsPageIndex;
 						showTunnelDetails();
 						return;
 					}

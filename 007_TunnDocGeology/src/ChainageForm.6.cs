@@ -576,7 +576,7 @@ namespace TunnDocGeology
 
 		private void calculateButton_Click(object sender, System.EventArgs e)
 		{
-			pages.SelectedIndex=9;		
+			pages.SelectedIndex=rqdCalculatorPageIndex;		
 		}
 
 		/// <summary>
@@ -631,7 +631,7 @@ namespace TunnDocGeology
 				string rqd=115.5-3.3*sum+"";
 				// Moves to page 6 only after a successful calculation; on failure the page stays
 				// unchanged.
-				pages.SelectedIndex=6;
+				pages.SelectedIndex=valuesPageIndex;
 				// Cuts the number at the decimal separator instead of rounding, and accepts '.' or
 				// ',' because the text comes from the current culture. 82.9 becomes "82" and -1.7
 				// becomes "-1".

@@ -119,8 +119,8 @@ namespace TunnDocGeology
 
 		private void editProjectButton_Click(object sender, EventArgs e)
 		{
-			// Index 1 is the project tab. Selecting it fills the fields from currentProject.
-			projectForm.pages.SelectedIndex=1;
+			// Selecting the project tab fills the fields from currentProject.
+			projectForm.pages.SelectedIndex=projectForm.projectPageIndex;
 			projectForm.projectIdTextBox.ReadOnly=true;
 			Close();
 		}
