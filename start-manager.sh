@@ -4,7 +4,7 @@
 # points the manager at it. Build first: dotnet build TunnDoc.slnx
 set -e
 cd "$(dirname "$0")"
-program=005_TunnDocManager/bin/Debug
+program=TunnDocManager/bin/Debug
 port=${TUNNDOC_REGISTRATION_PORT:-8642}
 address="127.0.0.1:$port"
 # tda.td holds the address as a .NET BinaryWriter string: a length byte, then the text.
