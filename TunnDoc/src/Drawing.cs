@@ -273,7 +273,7 @@ namespace TunnDoc
             myEnum.Reset();
             myEnum.MoveNext();
             SegmentPoint end, start = (SegmentPoint)myEnum.Current;
-            double r, r1, a, b, c;
+            double r, r1, a, b;
             int nr, pos = 1;
 
             nr = 1;
@@ -283,10 +283,9 @@ namespace TunnDoc
                 nr++;
                 end = (SegmentPoint)myEnum.Current;
                 //
-                // Compute the standard form ax+by+c=0
+                // a and b of the standard form ax+by+c=0; (b, -a) runs from start to end
                 a = start.Y - end.Y;
                 b = -(start.X - end.X);
-                c = start.Y * (start.X - end.X) + start.X * (end.Y - start.Y);
 
                 double t = (a * a + b * b) > 0 ? ((X - start.X) * b - (Y - start.Y) * a) / (a * a + b * b) : 0;
                 t = Math.Max(0, Math.Min(1, t));
