@@ -2305,11 +2305,11 @@ namespace TunnDocGeology
                     tunnel.tunnelGeometryList.First.VLLeft.Y = 0;
                     tunnel.tunnelGeometryList.First.VLLeft.X = -tunnel.RoofWidth / 2;
                     tunnel.tunnelGeometryList.First.BLLeft.Y = 0;
-                    tunnel.tunnelGeometryList.First.BLLeft.X = tunnel.tunnelGeometryList.First.VLLeft.LocalX - tunnel.LeftWallLength;
+                    tunnel.tunnelGeometryList.First.BLLeft.X = tunnel.tunnelGeometryList.First.VLLeft.X - tunnel.LeftWallLength;
                     tunnel.tunnelGeometryList.First.VLRight.Y = 0;
                     tunnel.tunnelGeometryList.First.VLRight.X = tunnel.RoofWidth / 2;
                     tunnel.tunnelGeometryList.First.BLRight.Y = 0;
-                    tunnel.tunnelGeometryList.First.BLRight.X = tunnel.tunnelGeometryList.First.VLRight.LocalX + tunnel.LeftWallLength;
+                    tunnel.tunnelGeometryList.First.BLRight.X = tunnel.tunnelGeometryList.First.VLRight.X + tunnel.LeftWallLength;
                 }
 
 

@@ -248,11 +248,11 @@ namespace TunnDoc_Manager
                     t2.tunnelGeometryList.First.VLLeft.Y = 0;
                     t2.tunnelGeometryList.First.VLLeft.X = -t2.RoofWidth / 2;
                     t2.tunnelGeometryList.First.BLLeft.Y = 0;
-                    t2.tunnelGeometryList.First.BLLeft.X = t2.tunnelGeometryList.First.VLLeft.LocalX - t2.LeftWallLength;
+                    t2.tunnelGeometryList.First.BLLeft.X = t2.tunnelGeometryList.First.VLLeft.X - t2.LeftWallLength;
                     t2.tunnelGeometryList.First.VLRight.Y = 0;
                     t2.tunnelGeometryList.First.VLRight.X = t2.RoofWidth / 2;
                     t2.tunnelGeometryList.First.BLRight.Y = 0;
-                    t2.tunnelGeometryList.First.BLRight.X = t2.tunnelGeometryList.First.VLRight.LocalX + t2.LeftWallLength;
+                    t2.tunnelGeometryList.First.BLRight.X = t2.tunnelGeometryList.First.VLRight.X + t2.LeftWallLength;
                 }
                 t2.tunnelGeometryList.First.CalculateLocalCoordinates();
                 t2 = t2.nextTunnel;

@@ -101,6 +101,21 @@ namespace TunnDoc.Tests
             Assert.Equal(3, joint.Points.Count);
             Assert.Equal(70, joint.Dip);
             Assert.Equal(((GeologySegment)project.tunnelList.firstTunnel.Drawing.Segments[0]).Strike, joint.Strike);
+
+            // A schematic tunnel whose roof is widened after its profile was stored gets its wall
+            // feet from the new roof, in both programs.
+            Tunnel widened = project.tunnelList.findTunnel("P1-T2");
+            widened.tunnelGeometryList.First.isChematic = true;
+            File.Delete(Path.Combine(projectdir, "geometry.td"));
+            io.WriteGeometry(geometries, projectdir);
+            widened.RoofWidth = 10;
+            io.WriteProject(project, projectdir);
+            foreach (Tunnel schematic in new[] { io.ReadProject(io.ReadProjectFile(Path.Combine(projectdir, "m.td")), workdir).tunnelList.findTunnel("P1-T2"),
+                new TunnDoc_Manager.FileIO().ReadProject(projectdir).tunnelList.findTunnelNumber("T2") })
+            {
+                Assert.Equal(-10, schematic.tunnelGeometryList.First.BLLeft.X);
+                Assert.Equal(10, schematic.tunnelGeometryList.First.BLRight.X);
+            }
         }
     }
 }
