@@ -72,18 +72,16 @@ namespace TunnDocExport
                     paper = new System.Drawing.Printing.PaperSize();
                     paper.Height = 1653;
                     paper.Width = 2338;
-                    // For A1 and A0 the width is taken from Height and the height is that width
-                    // times the square root of 2. A1 gives 16.53 by about 23.38 inches.
-                    pageWidth = (float)paper.Height/100;
-                    pageHeight = pageWidth * (float)System.Math.Sqrt(2) * 1;
+                    pageWidth = (float)paper.Width/100;
+                    pageHeight = (float)paper.Height/100;
                     break;
                 case "A0 Rotated":
                     paper = WW.Cad.Drawing.PaperSizes.GetPaperSize(System.Drawing.Printing.PaperKind.Custom);
                     paper = new System.Drawing.Printing.PaperSize();
                     paper.Height = 2338;
                     paper.Width = 3306;
-                    pageWidth = (float)paper.Height/100;
-                    pageHeight = pageWidth * (float)System.Math.Sqrt(2) * 1;
+                    pageWidth = (float)paper.Width/100;
+                    pageHeight = (float)paper.Height/100;
                     break;
                     
             }

@@ -100,6 +100,10 @@ namespace TunnDoc.Tests
             Assert.Equal(1, Regex.Matches(a3Text, "/Type /Page ").Count);
             Assert.Contains("/MediaBox [0 0 1190.88 841.68]", a3Text);
             Assert.Contains("(Q-value) Tj", a3Text);
+            // A1 Rotated is landscape too: about 274 m fit on one page.
+            string a1 = Path.Combine(TestFolder.Create(), "a1.pdf");
+            new PDFExport(false, false, "A1 Rotated").Export(tunnel, a1, Window(0, 250));
+            Assert.Equal(1, Regex.Matches(File.ReadAllText(a1, Encoding.GetEncoding("windows-1252")), "/Type /Page ").Count);
         }
 
         [Fact]
