@@ -154,6 +154,16 @@ namespace TunnDoc
 
 
         /// <summary>
+        /// A copy of this chainage that links to no next chainage, so it can stand in another list.
+        /// </summary>
+        public Chainage UnlinkedCopy()
+        {
+            Chainage copy = (Chainage)MemberwiseClone();
+            copy.nextChainage = null;
+            return copy;
+        }
+
+        /// <summary>
         /// Checks if the chainages overlap eachother.
         /// </summary>
         /// <param name="chainage">chainage object to check.</param>

@@ -223,21 +223,21 @@ namespace TunnDoc
                 if (toChainage > tempChainage.FromChainage &&
                     toChainage <= tempChainage.ToChainage && !found)
                 {
-                    chainageList.InsertChainage(tempChainage);
+                    chainageList.InsertChainage(tempChainage.UnlinkedCopy());
                     found = true;
                 }
 
                 if (fromChainage < tempChainage.ToChainage &&
                     fromChainage >= tempChainage.FromChainage && !found)
                 {
-                    chainageList.InsertChainage(tempChainage);
+                    chainageList.InsertChainage(tempChainage.UnlinkedCopy());
                     found = true;
                 }
 
                 if (tempChainage.FromChainage >= fromChainage &&
                         tempChainage.ToChainage <= toChainage && !found)
                 {
-                    chainageList.InsertChainage(tempChainage);
+                    chainageList.InsertChainage(tempChainage.UnlinkedCopy());
                     found = true;
                 }
                 tempChainage = tempChainage.nextChainage;

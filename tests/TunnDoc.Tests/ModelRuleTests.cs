@@ -68,6 +68,13 @@ namespace TunnDoc.Tests
             Assert.Equal(3, list.ChainageAmount);
             Assert.Equal(new[] { 10, 20, 30 }, new[] { list.firstChainage.ToChainage, list.firstChainage.nextChainage.ToChainage, list.firstChainage.nextChainage.nextChainage.ToChainage });
             Assert.Equal(20, list.findChainage(12.5, 13.5).ToChainage);
+            ChainageList window = list.FindChainages(12, 18);
+            Assert.Equal(20, window.firstChainage.ToChainage);
+            Assert.Null(window.firstChainage.nextChainage);
+            window = list.FindChainages(5, 15);
+            Assert.Equal(new[] { 10, 20 }, new[] { window.firstChainage.ToChainage, window.firstChainage.nextChainage.ToChainage });
+            Assert.Null(window.firstChainage.nextChainage.nextChainage);
+            Assert.Equal(30, list.firstChainage.nextChainage.nextChainage.ToChainage);
         }
 
         [Fact]
