@@ -53,10 +53,22 @@ namespace TunnDoc
         public void UpdateTunnelGeometry(TunnelGeometryList geometry)
         {
             TunnelGeometryList geometryList = null;
-            geometryList = FindGeometry(geometry.TunnelID);
-            if (geometryList != null)
+            geometryList = FindGeometry(geometry.ProjectID + "-" + geometry.TunnelID);
+            if (geometryList.TunnelID == geometry.TunnelID)
             {
-                geometryList = geometry;
+                // The given list takes the found list's place in the chain.
+                geometry.NextGeometryList = geometryList.NextGeometryList;
+                if (first == geometryList)
+                {
+                    first = geometry;
+                }
+                for (TunnelGeometryList previous = first; previous != null; previous = previous.NextGeometryList)
+                {
+                    if (previous.NextGeometryList == geometryList)
+                    {
+                        previous.NextGeometryList = geometry;
+                    }
+                }
                 return;
             }
             InsertTunnelGeometry(geometry);
