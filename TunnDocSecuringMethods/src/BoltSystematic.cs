@@ -19,8 +19,8 @@ namespace TunnDocSecuringMethods
         private double extensionRight;
         private Bolt bolt;
         /// <summary>
-        /// The four corners are [chainage, offset] pairs. Only the constructors that take
-        /// extensions fill them; the four-argument constructor leaves them all at 0.
+        /// The four corners are [chainage, offset] pairs. The four-argument constructor sets only
+        /// their chainages and leaves the offsets at 0.
         /// </summary>
         double[] pkt1 = new double[2];
         double[] pkt2 = new double[2];
@@ -36,11 +36,15 @@ namespace TunnDocSecuringMethods
         /// <param name="toChainage">The chainage where the bolt should stop.</param>
         public BoltSystematic(Bolt bolt, double cc, double fromChainage, double toChainage)
         {
-            // This constructor leaves the extensions and the corner arrays at zero, so the area
-            // checks in BoltSystematicList see a shape with no width at chainage 0.
+            // This constructor leaves the extensions and the corner offsets at zero, so the area
+            // checks in BoltSystematicList see a shape with no width from fromChainage to toChainage.
             this.cc = cc;		
             this.fromChainage = fromChainage;	
             this.toChainage = toChainage;
+            pkt1[0] = fromChainage;
+            pkt2[0] = toChainage;
+            pkt3[0] = toChainage;
+            pkt4[0] = fromChainage;
             this.bolt = bolt;
             this.next = null;
         }
