@@ -45,8 +45,7 @@ namespace TunnDocExport
 
         #region private
         /// <summary>
-        /// Selects and clips intervals with the same four cases as ExcelExport.CreateValues, so an
-        /// interval starting exactly at start and ending past end is skipped here too.
+        /// Selects and clips intervals with the same four cases as ExcelExport.CreateValues.
         /// </summary>
         private void WriteValues(Tunnel tunnel, long start, long end)
         {

@@ -865,8 +865,7 @@ namespace TunnDocExport
 		/// <summary>
 		/// Writes one record's Q with two decimals at most, centred over the part of its interval
 		/// inside [start, end], and draws the cell's bounding ticks. Four overlap cases are
-		/// handled. A record starting exactly at start that also runs past end matches none of them
-		/// and is skipped.
+		/// handled.
 		/// </summary>
 		private DxfLayer QValue(DxfLayer layer1, DxfModel model, Chainage chainage, long start, long end, double verticaldistance, double height)
 		{
